@@ -121,11 +121,11 @@ internal partial class Module1
 		{
 			if (bSameBuffer)
 			{
-				dxq((void*)pDest, nBufLen * 8, (void*)pSource, nCount * 8);
+				MoveMemoryChecked((void*)pDest, nBufLen * 8, (void*)pSource, nCount * 8);
 			}
 			else
 			{
-				dxp((void*)pDest, nBufLen * 8, (void*)pSource, nCount * 8);
+				memcpy_s((void*)pDest, nBufLen * 8, (void*)pSource, nCount * 8);
 			}
 		}
 	}
@@ -137,11 +137,11 @@ internal partial class Module1
 		{
 			if (bSameBuffer)
 			{
-				dxq((void*)pDest, nBufLen * 4, (void*)pSource, nCount * 4);
+				MoveMemoryChecked((void*)pDest, nBufLen * 4, (void*)pSource, nCount * 4);
 			}
 			else
 			{
-				dxp((void*)pDest, nBufLen * 4, (void*)pSource, nCount * 4);
+				memcpy_s((void*)pDest, nBufLen * 4, (void*)pSource, nCount * 4);
 			}
 		}
 	}
@@ -153,11 +153,11 @@ internal partial class Module1
 		{
 			if (bSameBuffer)
 			{
-				dxq((void*)pDest, nBufLen * 24, (void*)pSource, nCount * 24);
+				MoveMemoryChecked((void*)pDest, nBufLen * 24, (void*)pSource, nCount * 24);
 			}
 			else
 			{
-				dxp((void*)pDest, nBufLen * 24, (void*)pSource, nCount * 24);
+				memcpy_s((void*)pDest, nBufLen * 24, (void*)pSource, nCount * 24);
 			}
 		}
 	}
@@ -676,7 +676,7 @@ internal partial class Module1
 
 	internal static unsafe std.acj* IncrementMapListIterator(std.acj* b)
 	{
-		etf((std.ady*)b);
+		eww((std.ady*)b);
 		return b;
 	}
 
@@ -969,7 +969,7 @@ internal partial class Module1
 			}
 			else
 			{
-				ema((void*)pDest, nBufLen * 8, (void*)pSource, nCount * 8);
+				memcpy_s((void*)pDest, nBufLen * 8, (void*)pSource, nCount * 8);
 			}
 		}
 	}
@@ -985,7 +985,7 @@ internal partial class Module1
 			}
 			else
 			{
-				ema((void*)pDest, nBufLen * 8, (void*)pSource, nCount * 8);
+				memcpy_s((void*)pDest, nBufLen * 8, (void*)pSource, nCount * 8);
 			}
 		}
 	}
@@ -1000,7 +1000,7 @@ internal partial class Module1
 
 	internal static unsafe std.acz* StepSetIterator(std.acz* b)
 	{
-		ewv((std.adt*)b);
+		esn((std.adt*)b);
 		return b;
 	}
 
@@ -1032,7 +1032,7 @@ internal partial class Module1
 
 	internal static unsafe std.aci* StepListIterator(std.aci* b)
 	{
-		ewv((std.adt*)b);
+		esn((std.adt*)b);
 		return b;
 	}
 

@@ -83,7 +83,7 @@ internal partial class Module1
 
 	internal unsafe static PointNum* RelocateToEnd(std.gz* self, PointNum* _First, PointNum* _Last, PointNum* _Dest)
 	{
-		return dtx(_First, _Last, _Dest, (std.ks*)self);
+		return duc(_First, _Last, _Dest, (std.ks*)self);
 	}
 
 	internal unsafe static ulong MaxSize(std.gz* self)
@@ -544,10 +544,10 @@ internal partial class Module1
 		}
 		if (bSameBuffer)
 		{
-			cxx(pDest, nBufLen * 8UL, pSource, nCount * 8UL);
+			MoveMemoryChecked(pDest, nBufLen * 8UL, pSource, nCount * 8UL);
 			return;
 		}
-		cxw(pDest, nBufLen * 8UL, pSource, nCount * 8UL);
+		memcpy_s(pDest, nBufLen * 8UL, pSource, nCount * 8UL);
 	}
 
 	internal unsafe static void AssignAllocator(std.kk* self, std.kk* _Right)

@@ -1245,16 +1245,6 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.hd* Forward(std.hd* _Arg)
-    {
-        return _Arg;
-    }
-
-    internal static unsafe std.hd* Unfancy(std.hd* _Ptr)
-    {
-        return _Ptr;
-    }
-
     internal static unsafe void ConstructElement(std.kp* __unnamed000, std.hd* _Ptr, std.hd* _Ptr_container)
     {
         dhx(_Ptr, _Ptr_container);
@@ -1265,29 +1255,9 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe DrawPoint* Forward(DrawPoint* _Arg)
-    {
-        return _Arg;
-    }
-
-    internal static unsafe DrawPoint* Unfancy(DrawPoint* _Ptr)
-    {
-        return _Ptr;
-    }
-
     internal static unsafe std.kr* Forward(std.kr* _Val)
     {
         return _Val;
-    }
-
-    internal static unsafe PointNum* Forward(PointNum* _Arg)
-    {
-        return _Arg;
-    }
-
-    internal static unsafe PointNum* Unfancy(PointNum* _Ptr)
-    {
-        return _Ptr;
     }
 
     internal static unsafe std.ku* Forward(std.ku* _Val)
@@ -1295,28 +1265,13 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe NumMap* Unfancy(NumMap* _Ptr)
-    {
-        return _Ptr;
-    }
-
     internal static unsafe void DestroyElement(std.kv* __unnamed000, NumMap* _Ptr)
     {
-    }
-
-    internal static unsafe NumMap* Forward(NumMap* _Arg)
-    {
-        return _Arg;
     }
 
     internal static unsafe sbyte* Unfancy(sbyte* _Ptr)
     {
         return _Ptr;
-    }
-
-    internal static unsafe sbyte** Forward(sbyte** _Val)
-    {
-        return _Val;
     }
 
     internal static unsafe void DestroyPointer(std.ky* __unnamed000, sbyte** _Ptr)

@@ -1,0 +1,101 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+// The module's globals, its start (the units' static initializers), its exit routines, its lock and its entry point.
+internal partial class Module1
+{
+	// the module lock: the lock object's GCHandle as a pointer, and the count of references
+	internal static unsafe void* ctz;
+	internal static int cua;
+
+	// 2*pi, set by InitTwoPi
+	internal static double ajp;
+
+	// the preview length that the caller sets, and the visible fuzz, 1 / g_iLength
+	internal static int g_iLength;
+	internal static double g_visibleFuzz;
+
+	// the module pen, held from the load, and the pen that it replaced in the memory DC
+	internal static unsafe CPen* g_pPen = (CPen*)NativeMemory.AllocZeroed((nuint)sizeof(CPen));
+	internal static unsafe CPen* g_pOldPen;
+
+	// CImage's statics and its GDI+ start-up, set up at the load
+	internal static unsafe ATL.ATLImplementationDetails.CImageStaticInitializer* s_imageStaticInitializer = (ATL.ATLImplementationDetails.CImageStaticInitializer*)NativeMemory.AllocZeroed((nuint)sizeof(ATL.ATLImplementationDetails.CImageStaticInitializer));
+	internal static unsafe ATL.CImage.CInitGDIPlus* s_initGDIPlus = (ATL.CImage.CInitGDIPlus*)NativeMemory.AllocZeroed((nuint)sizeof(ATL.CImage.CInitGDIPlus));
+
+	// the module's start: the static initializers of Module1.cs, Module1.2.cs and modInternals.cs, in order
+	[ModuleInitializer]
+	internal static unsafe void ModuleStart()
+	{
+		RegisterExitHandler();
+		RunInitializer();
+		RegisterFirstModuleExit();
+		RunFirstModuleExit();
+		RegisterSecondModuleExit();
+		RunSecondModuleExit();
+		InitImageStatics(s_imageStaticInitializer);
+		InitGdiPlus(s_initGDIPlus);
+		RegisterThirdModuleExit();
+		RegisterAtExit();
+		StaticInitNoOp();
+		StringMgrStaticInitialize();
+		InitTwoPi();
+	}
+
+	// ZWCAD starts and ends a ZRX module through its entry point
+	internal static unsafe ZcRx.AppRetCode zcrxEntryPoint(ZcRx.AppMsgCode msg, void* pkt)
+	{
+		if (msg == ZcRx.AppMsgCode.kInitAppMsg)
+		{
+			initApp();
+		}
+		else if (msg == ZcRx.AppMsgCode.kUnloadAppMsg)
+		{
+			unloadApp();
+		}
+		return ZcRx.AppRetCode.kRetOK;
+	}
+
+	// the exit routines, each undoing what its unit set up
+	internal static void dzk()
+	{
+	}
+
+	internal static unsafe void ely()
+	{
+		ReleaseImageStatics(s_imageStaticInitializer);
+	}
+
+	internal static unsafe void enq()
+	{
+		ReleaseGDIPlus(s_initGDIPlus);
+	}
+
+	internal static unsafe void eps()
+	{
+		fbj((CGdiObject*)g_pPen);
+	}
+
+	internal static unsafe void dax()
+	{
+		StringMgrDestruct(dbe());
+	}
+
+	// the lock object: a new handle for it in ctz; the object, or null; the handle freed and ctz cleared
+	internal static unsafe void exz(object value)
+	{
+		ctz = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
+	}
+
+	internal static unsafe object eya()
+	{
+		return (ctz == null) ? null : GCHandle.FromIntPtr((IntPtr)ctz).Target;
+	}
+
+	internal static unsafe void eyb()
+	{
+		GCHandle.FromIntPtr((IntPtr)ctz).Free();
+		ctz = null;
+	}
+}
