@@ -33,8 +33,8 @@ internal partial class Module1
 		b->mGrowLen = 8;
 	}
 
-	// ~ZcArray: destroys the block's elements where they own something, frees the block; flag 1 deletes the array itself too
-	internal static unsafe void ArrayDestroy<T>(ZcArray<T>* b, uint flags, delegate*<T*, void> destroyElement) where T : unmanaged
+	// ~ZcArray: destroys the block's elements where they own something, frees the block
+	internal static unsafe void ArrayDestroy<T>(ZcArray<T>* b, delegate*<T*, void> destroyElement) where T : unmanaged
 	{
 		for (int i = 0; destroyElement != null && i < b->mPhysicalLen; i++)
 		{
@@ -42,10 +42,6 @@ internal partial class Module1
 		}
 		delete(b->mpArray);
 		b->mpArray = null;
-		if ((flags & 1U) != 0U)
-		{
-			delete(b, (ulong)sizeof(ZcArray<T>));
-		}
 	}
 
 	internal static unsafe void eje(yr* b, int initPhysicalLength)
@@ -53,9 +49,9 @@ internal partial class Module1
 		ArrayConstruct(b, initPhysicalLength);
 	}
 
-	internal static unsafe void ejf(yr* b, uint flags)
+	internal static unsafe void ejf(yr* b, int A_0)
 	{
-		ArrayDestroy(b, flags, null);
+		ArrayDestroy(b, null);
 	}
 
 	internal static unsafe void ejh(yq* b, int initPhysicalLength)
@@ -63,14 +59,14 @@ internal partial class Module1
 		ArrayConstruct(b, initPhysicalLength);
 	}
 
-	internal static unsafe void eji(yq* b, uint flags)
+	internal static unsafe void eji(yq* b, int A_0)
 	{
-		ArrayDestroy(b, flags, null);
+		ArrayDestroy(b, null);
 	}
 
-	internal static unsafe void ejj(nw* b, uint flags)
+	internal static unsafe void ejj(nw* b, int A_0)
 	{
-		ArrayDestroy(b, flags, null);
+		ArrayDestroy(b, null);
 	}
 
 	internal static unsafe void ekl(zl* b, int initPhysicalLength)
@@ -78,19 +74,19 @@ internal partial class Module1
 		ArrayConstruct(b, initPhysicalLength);
 	}
 
-	internal static unsafe void ejl(zl* b, uint flags)
+	internal static unsafe void ejl(zl* b, int A_0)
 	{
-		ArrayDestroy(b, flags, &DestroyLineSeg);
+		ArrayDestroy(b, &DestroyLineSeg);
 	}
 
-	internal static unsafe void ejp(zm* b, uint flags)
+	internal static unsafe void ejp(zm* b, int A_0)
 	{
-		ArrayDestroy(b, flags, null);
+		ArrayDestroy(b, null);
 	}
 
-	internal static unsafe void eva(nt* b, uint flags)
+	internal static unsafe void eva(nt* b, int A_0)
 	{
-		ArrayDestroy(b, flags, null);
+		ArrayDestroy(b, null);
 	}
 
 	internal static unsafe void evc(gv* b, int initPhysicalLength)
@@ -98,14 +94,14 @@ internal partial class Module1
 		ArrayConstruct(b, initPhysicalLength);
 	}
 
-	internal static unsafe void evd(gv* b, uint flags)
+	internal static unsafe void evd(gv* b, int A_0)
 	{
-		ArrayDestroy(b, flags, null);
+		ArrayDestroy(b, null);
 	}
 
-	internal static unsafe void dxa(ha* b, uint flags)
+	internal static unsafe void dxa(ha* b, int A_0)
 	{
-		ArrayDestroy(b, flags, null);
+		ArrayDestroy(b, null);
 	}
 
 	internal static unsafe void dsu(gw* b, int initPhysicalLength)
@@ -113,9 +109,9 @@ internal partial class Module1
 		ArrayConstruct(b, initPhysicalLength);
 	}
 
-	internal static unsafe void dsv(gw* b, uint flags)
+	internal static unsafe void dsv(gw* b, int A_0)
 	{
-		ArrayDestroy(b, flags, null);
+		ArrayDestroy(b, null);
 	}
 
 	internal static unsafe void dsz(ny* b, int initPhysicalLength)
@@ -123,14 +119,14 @@ internal partial class Module1
 		ArrayConstruct(b, initPhysicalLength);
 	}
 
-	internal static unsafe void dta(ny* b, uint flags)
+	internal static unsafe void dta(ny* b, int A_0)
 	{
-		ArrayDestroy(b, flags, &dgb);
+		ArrayDestroy(b, &dgb);
 	}
 
-	internal static unsafe void dsw(nx* b, uint flags)
+	internal static unsafe void dsw(nx* b, int A_0)
 	{
-		ArrayDestroy(b, flags, &dfq);
+		ArrayDestroy(b, &dfq);
 	}
 
 	// operator=: the other array's attributes assigned into a block of its own, grown when too short
@@ -138,7 +134,7 @@ internal partial class Module1
 	{
 		if (b->mPhysicalLen < src->mLogicalLen)
 		{
-			dsw(b, 0U);
+			dsw(b, 0);
 			ArrayConstruct(b, src->mLogicalLen);
 		}
 		for (int i = 0; i < src->mLogicalLen; i++)
