@@ -398,7 +398,7 @@ internal partial class Module1
 
 	internal static unsafe std.acz* SetBegin(std.adb* b, std.acz* h)
 	{
-		*(long*)h = *(long*)b;
+		*(long*)h = **(long**)b;
 		return h;
 	}
 
@@ -525,7 +525,7 @@ internal partial class Module1
 
 	internal static unsafe std.adc* MapBegin(std.adf* b, std.adc* h)
 	{
-		*(long*)h = *(long*)b;
+		*(long*)h = **(long**)b;
 		return h;
 	}
 

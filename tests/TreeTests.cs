@@ -43,6 +43,7 @@ public unsafe class TreeTests
 			key = Id(stub);
 			Assert.True(Module1.SetFind(&set, &it, &key)->_Ptr->_Myval.first.mId == key.mId);
 		}
+		Assert.True(Module1.SetBegin(&set, &it)->_Ptr->_Myval.first.mId == (ZcDbStub*)0x10);
 		key = Id(0x25);
 		Assert.True(Module1.SetFind(&set, &it, &key)->_Ptr == set._Myhead);
 		key = Id(0x10);
@@ -62,6 +63,7 @@ public unsafe class TreeTests
 		LinkThree((std.adk*)head);
 		ZcDbObjectId key = Id(0x05);
 		std.adc it;
+		Assert.True(Module1.MapBegin(&map, &it)->_Ptr->_Myval.first.mId == (ZcDbStub*)0x10);
 		Assert.True(Module1.MapFind(&map, &it, &key)->_Ptr == head);
 		key = Id(0x20);
 		Assert.True(Module1.MapFind(&map, &it, &key)->_Ptr->_Myval.first.mId == key.mId);
