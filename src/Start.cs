@@ -24,7 +24,7 @@ internal partial class Module1
 	internal static unsafe ATL.ATLImplementationDetails.CImageStaticInitializer* s_imageStaticInitializer = (ATL.ATLImplementationDetails.CImageStaticInitializer*)NativeMemory.AllocZeroed((nuint)sizeof(ATL.ATLImplementationDetails.CImageStaticInitializer));
 	internal static unsafe ATL.CImage.CInitGDIPlus* s_initGDIPlus = (ATL.CImage.CInitGDIPlus*)NativeMemory.AllocZeroed((nuint)sizeof(ATL.CImage.CInitGDIPlus));
 
-	// the module's start: the static initializers of Module1.cs, Module1.2.cs and modInternals.cs, in order
+	// the module's start: the static initializers of Module1.VectorsAndGi.cs, Module1.TreesArraysAndGdi.cs and modInternals.cs, in order
 	[ModuleInitializer]
 	internal static unsafe void ModuleStart()
 	{
