@@ -691,7 +691,7 @@ internal partial class Module1
 		{
 			return (std.adk*)((size != 0) ? @new(size) : null);
 		}
-		return (std.adk*)dtk(size);
+		return (std.adk*)AllocateVectorAligned(size);
 	}
 
 	internal static unsafe std.adp* AllocateMapNodes(std.adx* b, ulong _Count)
@@ -705,7 +705,7 @@ internal partial class Module1
 		{
 			return (std.adp*)((size != 0) ? @new(size) : null);
 		}
-		return (std.adp*)dtk(size);
+		return (std.adp*)AllocateVectorAligned(size);
 	}
 
 	internal static unsafe void DestroyPtrArray(nt* b)

@@ -10,11 +10,11 @@ internal partial class Module1
 		if (768614336404564650UL < _Count)
 		{
 			num = ulong.MaxValue;
-			result = dtk(num);
+			result = AllocateVectorAligned(num);
 		}
 		else if (num >= 4096UL)
 		{
-			result = dtk(num);
+			result = AllocateVectorAligned(num);
 		}
 		else if (num != 0UL)
 		{
@@ -34,12 +34,12 @@ internal partial class Module1
 
 	internal unsafe static void Relocate(std.hd* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest)
 	{
-		dts(_First, _Last, _Dest, (std.km*)self);
+		UninitializedMove(_First, _Last, _Dest, (std.km*)self);
 	}
 
 	internal unsafe static DrawPoint* RelocateToEnd(std.hd* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest)
 	{
-		return dts(_First, _Last, _Dest, (std.km*)self);
+		return UninitializedMove(_First, _Last, _Dest, (std.km*)self);
 	}
 
 	internal unsafe static ulong MaxSize(std.hd* self)
@@ -54,11 +54,11 @@ internal partial class Module1
 		if (1152921504606846975UL < _Count)
 		{
 			num = ulong.MaxValue;
-			result = dtk(num);
+			result = AllocateVectorAligned(num);
 		}
 		else if (num >= 4096UL)
 		{
-			result = dtk(num);
+			result = AllocateVectorAligned(num);
 		}
 		else if (num != 0UL)
 		{
@@ -78,12 +78,12 @@ internal partial class Module1
 
 	internal unsafe static void Relocate(std.gz* self, PointNum* _First, PointNum* _Last, PointNum* _Dest)
 	{
-		duc(_First, _Last, _Dest, (std.ks*)self);
+		UninitializedMove(_First, _Last, _Dest, (std.ks*)self);
 	}
 
 	internal unsafe static PointNum* RelocateToEnd(std.gz* self, PointNum* _First, PointNum* _Last, PointNum* _Dest)
 	{
-		return duc(_First, _Last, _Dest, (std.ks*)self);
+		return UninitializedMove(_First, _Last, _Dest, (std.ks*)self);
 	}
 
 	internal unsafe static ulong MaxSize(std.gz* self)
@@ -98,11 +98,11 @@ internal partial class Module1
 		if (576460752303423487UL < _Count)
 		{
 			num = ulong.MaxValue;
-			result = dtk(num);
+			result = AllocateVectorAligned(num);
 		}
 		else if (num >= 4096UL)
 		{
-			result = dtk(num);
+			result = AllocateVectorAligned(num);
 		}
 		else if (num != 0UL)
 		{
@@ -122,12 +122,12 @@ internal partial class Module1
 
 	internal unsafe static void Relocate(std.gy* self, NumMap* _First, NumMap* _Last, NumMap* _Dest)
 	{
-		dua(_First, _Last, _Dest, (std.kv*)self);
+		UninitializedMove(_First, _Last, _Dest, (std.kv*)self);
 	}
 
 	internal unsafe static NumMap* RelocateToEnd(std.gy* self, NumMap* _First, NumMap* _Last, NumMap* _Dest)
 	{
-		return dua(_First, _Last, _Dest, (std.kv*)self);
+		return UninitializedMove(_First, _Last, _Dest, (std.kv*)self);
 	}
 
 	internal unsafe static ulong MaxSize(std.gy* self)
@@ -142,11 +142,11 @@ internal partial class Module1
 		if (1152921504606846975UL < _Count)
 		{
 			num = ulong.MaxValue;
-			result = dtk(num);
+			result = AllocateVectorAligned(num);
 		}
 		else if (num >= 4096UL)
 		{
-			result = dtk(num);
+			result = AllocateVectorAligned(num);
 		}
 		else if (num != 0UL)
 		{
@@ -191,12 +191,12 @@ internal partial class Module1
 
 	internal unsafe static void Relocate(std.he* self, std.hd* _First, std.hd* _Last, std.hd* _Dest, std.cy tag)
 	{
-		dtp(_First, _Last, _Dest, (std.kp*)self);
+		UninitializedMove(_First, _Last, _Dest, (std.kp*)self);
 	}
 
 	internal unsafe static void Relocate(std.hd* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest, std.cy tag)
 	{
-		dts(_First, _Last, _Dest, (std.km*)self);
+		UninitializedMove(_First, _Last, _Dest, (std.km*)self);
 	}
 
 	internal unsafe static ulong MaxSize(std.ks* allocator)
@@ -221,12 +221,12 @@ internal partial class Module1
 
 	internal unsafe static void Relocate(std.gz* self, PointNum* _First, PointNum* _Last, PointNum* _Dest, std.dn tag)
 	{
-		duc(_First, _Last, _Dest, (std.ks*)self);
+		UninitializedMove(_First, _Last, _Dest, (std.ks*)self);
 	}
 
 	internal unsafe static void Relocate(std.gy* self, NumMap* _First, NumMap* _Last, NumMap* _Dest, std.cy tag)
 	{
-		dua(_First, _Last, _Dest, (std.kv*)self);
+		UninitializedMove(_First, _Last, _Dest, (std.kv*)self);
 	}
 
 	internal unsafe static std.kj._Bxty* GetBuffer(std.kj._Bxty* self)
@@ -302,7 +302,7 @@ internal partial class Module1
 
 	internal unsafe static DrawPoint* CopyToEnd(std.hd* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest)
 	{
-		return dvo(_First, _Last, _Dest, (std.km*)self);
+		return UninitializedCopy(_First, _Last, _Dest, (std.km*)self);
 	}
 
 	internal static ulong BytesForDrawPoints(ulong _Count)
@@ -371,7 +371,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyElement(std.kp* allocator, std.hd* _Ptr)
 	{
-		dke(_Ptr);
+		DestroyVector(_Ptr);
 	}
 
 	internal unsafe static std.hd* Unfancy(std.hd* _Ptr)
@@ -488,7 +488,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeletingDestructor(std.hd* self, uint flags)
 	{
-		dke(self);
+		DestroyVector(self);
 		if ((flags & 1U) != 0U)
 		{
 			delete(self, 24UL);
@@ -522,7 +522,7 @@ internal partial class Module1
 
 	internal unsafe static void Construct(std.kp* allocator, std.hd* _Ptr, std.hd* source)
 	{
-		hst(_Ptr, source);
+		CopyConstruct(_Ptr, source);
 	}
 
 	internal unsafe static PointNum* Move(PointNum* _Arg)

@@ -6,7 +6,7 @@ internal partial class Module1
 {
 	// _Allocate_manually_vector_aligned: a block of 4096 bytes or more; a size past MaxSize comes as ulong.MaxValue,
 	// which operator new can't give, so it fails with OutOfMemoryException
-	internal unsafe static void* dtk(ulong _Bytes)
+	internal unsafe static void* AllocateVectorAligned(ulong _Bytes)
 	{
 		return @new(_Bytes);
 	}
@@ -30,26 +30,26 @@ internal partial class Module1
 		return v[1]++;
 	}
 
-	internal unsafe static void dhu(std.hd* self, DrawPoint* _Val)
+	internal unsafe static void EmplaceBack(std.hd* self, DrawPoint* _Val)
 	{
 		DrawPoint val = *_Val;
 		*PushBackSlot<DrawPoint, std.km, std.hd>((DrawPoint**)self, &Allocate, &Relocate) = val;
 	}
 
-	internal unsafe static void dhn(std.he* self, std.hd* _Val)
+	internal unsafe static void EmplaceBack(std.he* self, std.hd* _Val)
 	{
 		std.hd copy;
-		hst(&copy, _Val);
+		CopyConstruct(&copy, _Val);
 		*PushBackSlot<std.hd, std.kp, std.he>((std.hd**)self, &Allocate, &MoveRange) = copy;
 	}
 
-	internal unsafe static void dij(std.gz* self, PointNum* _Val)
+	internal unsafe static void EmplaceBack(std.gz* self, PointNum* _Val)
 	{
 		PointNum val = *_Val;
 		*PushBackSlot<PointNum, std.ks, std.gz>((PointNum**)self, &Allocate, &Relocate) = val;
 	}
 
-	internal unsafe static void dis(std.gy* self, NumMap* _Val)
+	internal unsafe static void EmplaceBack(std.gy* self, NumMap* _Val)
 	{
 		NumMap val = *_Val;
 		*PushBackSlot<NumMap, std.kv, std.gy>((NumMap**)self, &Allocate, &Relocate) = val;
@@ -62,83 +62,83 @@ internal partial class Module1
 		return _Dest + (_Last - _First);
 	}
 
-	internal unsafe static DrawPoint* dts(DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest, std.km* _Al)
+	internal unsafe static DrawPoint* UninitializedMove(DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest, std.km* _Al)
 	{
 		return MoveElements(_First, _Last, _Dest);
 	}
 
-	internal unsafe static PointNum* duc(PointNum* _First, PointNum* _Last, PointNum* _Dest, std.ks* _Al)
+	internal unsafe static PointNum* UninitializedMove(PointNum* _First, PointNum* _Last, PointNum* _Dest, std.ks* _Al)
 	{
 		return MoveElements(_First, _Last, _Dest);
 	}
 
-	internal unsafe static NumMap* dua(NumMap* _First, NumMap* _Last, NumMap* _Dest, std.kv* _Al)
+	internal unsafe static NumMap* UninitializedMove(NumMap* _First, NumMap* _Last, NumMap* _Dest, std.kv* _Al)
 	{
 		return MoveElements(_First, _Last, _Dest);
 	}
 
-	internal unsafe static DrawPoint* dvo(DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest, std.km* _Al)
+	internal unsafe static DrawPoint* UninitializedCopy(DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest, std.km* _Al)
 	{
 		return MoveElements(_First, _Last, _Dest);
 	}
 
 	// moves vectors into raw memory, the sources left empty; answers the end of the destination
-	internal unsafe static std.hd* dtp(std.hd* _First, std.hd* _Last, std.hd* _Dest, std.kp* _Al)
+	internal unsafe static std.hd* UninitializedMove(std.hd* _First, std.hd* _Last, std.hd* _Dest, std.kp* _Al)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
-			dhx(_Dest, _First);
+			MoveConstruct(_Dest, _First);
 		}
 		return _Dest;
 	}
 
 	// vector<DrawPoint>(const vector&): a block of its own with the same points
-	internal unsafe static void hst(std.hd* self, std.hd* _Right)
+	internal unsafe static void CopyConstruct(std.hd* self, std.hd* _Right)
 	{
 		self->_Myfirst = Allocate((std.km*)self, (ulong)(_Right->_Mylast - _Right->_Myfirst));
 		self->_Mylast = self->_Myend = CopyToEnd(self, _Right->_Myfirst, _Right->_Mylast, self->_Myfirst);
 	}
 
 	// vector<DrawPoint>(vector&&): takes the block, the source left empty
-	internal unsafe static void dhx(std.hd* self, std.hd* _Right)
+	internal unsafe static void MoveConstruct(std.hd* self, std.hd* _Right)
 	{
 		*self = *_Right;
 		*_Right = default(std.hd);
 	}
 
-	// _Tidy: frees the block and clears first, last and end
+	// ~vector (its _Tidy): frees the block and clears first, last and end
 	internal unsafe static void TidyBlock<T>(T** v) where T : unmanaged
 	{
 		delete(v[0]);
 		v[0] = v[1] = v[2] = null;
 	}
 
-	internal unsafe static void dke(std.hd* self)
+	internal unsafe static void DestroyVector(std.hd* self)
 	{
 		TidyBlock((DrawPoint**)self);
 	}
 
-	internal unsafe static void dkb(std.he* self)
+	internal unsafe static void DestroyVector(std.he* self)
 	{
-		dqn(self->_Myfirst, self->_Mylast, (std.kp*)self);
+		DestroyElements(self->_Myfirst, self->_Mylast, (std.kp*)self);
 		TidyBlock((std.hd**)self);
 	}
 
-	internal unsafe static void dkx(std.gz* self)
+	internal unsafe static void DestroyVector(std.gz* self)
 	{
 		TidyBlock((PointNum**)self);
 	}
 
-	internal unsafe static void dla(std.gy* self)
+	internal unsafe static void DestroyVector(std.gy* self)
 	{
 		TidyBlock((NumMap**)self);
 	}
 
-	internal unsafe static void dqn(std.hd* _First, std.hd* _Last, std.kp* _Al)
+	internal unsafe static void DestroyElements(std.hd* _First, std.hd* _Last, std.kp* _Al)
 	{
 		for (; _First != _Last; _First++)
 		{
-			dke(_First);
+			DestroyVector(_First);
 		}
 	}
 }

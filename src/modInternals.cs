@@ -419,12 +419,12 @@ internal partial class Module1
 
     internal static unsafe void PushBack(std.he* _Left, std.hd* _Val)
     {
-        dhn(_Left, _Val);
+        EmplaceBack(_Left, _Val);
     }
 
     internal static unsafe void Tidy(std.he* _Left)
     {
-        dkb(_Left);
+        DestroyVector(_Left);
     }
 
     internal static unsafe std.cs* Begin(std.hd* _Left, std.cs* _Right)
@@ -435,12 +435,12 @@ internal partial class Module1
 
     internal static unsafe void PushBack(std.hd* _Left, DrawPoint* _Val)
     {
-        dhu(_Left, _Val);
+        EmplaceBack(_Left, _Val);
     }
 
     internal static unsafe void Tidy(std.hd* _Left)
     {
-        dke(_Left);
+        DestroyVector(_Left);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -485,12 +485,12 @@ internal partial class Module1
 
     internal static unsafe void PushBack(std.gz* _Left, PointNum* _Val)
     {
-        dij(_Left, _Val);
+        EmplaceBack(_Left, _Val);
     }
 
     internal static unsafe void Tidy(std.gz* _Left)
     {
-        dkx(_Left);
+        DestroyVector(_Left);
     }
 
     internal static unsafe std.hh* Begin(std.gy* _Left, std.hh* _Right)
@@ -501,12 +501,12 @@ internal partial class Module1
 
     internal static unsafe void PushBack(std.gy* _Left, NumMap* _Val)
     {
-        dis(_Left, _Val);
+        EmplaceBack(_Left, _Val);
     }
 
     internal static unsafe void Tidy(std.gy* _Left)
     {
-        dla(_Left);
+        DestroyVector(_Left);
     }
 
     internal static unsafe void PairDestruct(std.kb* _Left)
@@ -772,7 +772,7 @@ internal partial class Module1
         void* rawNodes;
         if (_Count >= 4096ul)
         {
-            rawNodes = dtk(_Count);
+            rawNodes = AllocateVectorAligned(_Count);
         }
         else if (_Count != 0ul)
         {
@@ -850,7 +850,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyRange(std.he* _Left, std.hd* _First, std.hd* _Last)
     {
-        dqn(_First, _Last, (std.kp*)_Left);
+        DestroyElements(_First, _Last, (std.kp*)_Left);
     }
 
     internal static unsafe void DestroyRange(std.hd* _Left, DrawPoint* _First, DrawPoint* _Last)
@@ -1247,7 +1247,7 @@ internal partial class Module1
 
     internal static unsafe void ConstructElement(std.kp* __unnamed000, std.hd* _Ptr, std.hd* _Ptr_container)
     {
-        dhx(_Ptr, _Ptr_container);
+        MoveConstruct(_Ptr, _Ptr_container);
     }
 
     internal static unsafe std.kl* Forward(std.kl* _Val)
@@ -1288,7 +1288,7 @@ internal partial class Module1
     {
         if (_Bytes >= 4096ul)
         {
-            return dtk(_Bytes);
+            return AllocateVectorAligned(_Bytes);
         }
         if (_Bytes != 0ul)
         {
@@ -1322,12 +1322,12 @@ internal partial class Module1
 
     internal static unsafe void MoveRange(std.he* _Left, std.hd* _First, std.hd* _Last, std.hd* _Dest)
     {
-        dtp(_First, _Last, _Dest, (std.kp*)_Left);
+        UninitializedMove(_First, _Last, _Dest, (std.kp*)_Left);
     }
 
     internal static unsafe std.hd* MoveRangeResult(std.he* _Left, std.hd* _First, std.hd* _Last, std.hd* _Dest)
     {
-        return dtp(_First, _Last, _Dest, (std.kp*)_Left);
+        return UninitializedMove(_First, _Last, _Dest, (std.kp*)_Left);
     }
 
     internal static unsafe ulong MaxSize(std.he* _Left)
