@@ -425,7 +425,7 @@ internal partial class Module1
 
 	internal static unsafe std.acz* IncrementSetIterator(std.acz* b)
 	{
-		esn((std.adt*)b);
+		IncrementTreeIterator((std.adt*)b);
 		return b;
 	}
 
@@ -472,7 +472,7 @@ internal partial class Module1
 
 	internal static unsafe std.acz* SetFind(std.adb* b, std.acz* h, ZcDbObjectId* _Keyval)
 	{
-		*(long*)h = (long)euh(b, _Keyval);
+		*(long*)h = (long)FindNode(b, _Keyval);
 		return h;
 	}
 
@@ -519,7 +519,7 @@ internal partial class Module1
 
 	internal static unsafe std.adc* MapFind(std.adf* b, std.adc* h, ZcDbObjectId* _Keyval)
 	{
-		*(long*)h = (long)euk(b, _Keyval);
+		*(long*)h = (long)FindNode(b, _Keyval);
 		return h;
 	}
 
@@ -559,7 +559,7 @@ internal partial class Module1
 
 	internal static unsafe std.aci* IncrementListIterator(std.aci* b)
 	{
-		esn((std.adt*)b);
+		IncrementTreeIterator((std.adt*)b);
 		return b;
 	}
 
@@ -643,7 +643,7 @@ internal partial class Module1
 
 	internal static unsafe void InitSetHead(std.adm* b)
 	{
-		*(long*)b = (long)esw(b);
+		*(long*)b = (long)NewHeadNode(b);
 	}
 
 	internal static unsafe std.adx* GetMapScaryAllocator(std.adw* b)
@@ -665,7 +665,7 @@ internal partial class Module1
 
 	internal static unsafe void InitMapHead(std.adq* b)
 	{
-		*(long*)b = (long)esz(b);
+		*(long*)b = (long)NewHeadNode(b);
 	}
 
 	internal static unsafe std.ady* ConstructMapTreeIterator(std.ady* b, std.adp* _Pnode, std.ado* _Plist)
@@ -676,7 +676,7 @@ internal partial class Module1
 
 	internal static unsafe std.acj* IncrementMapListIterator(std.acj* b)
 	{
-		eww((std.ady*)b);
+		IncrementTreeIterator((std.ady*)b);
 		return b;
 	}
 
@@ -1000,7 +1000,7 @@ internal partial class Module1
 
 	internal static unsafe std.acz* StepSetIterator(std.acz* b)
 	{
-		esn((std.adt*)b);
+		IncrementTreeIterator((std.adt*)b);
 		return b;
 	}
 
@@ -1016,7 +1016,7 @@ internal partial class Module1
 
 	internal static unsafe std.adc* StepMapIterator(std.adc* b)
 	{
-		eww((std.ady*)b);
+		IncrementTreeIterator((std.ady*)b);
 		return b;
 	}
 
@@ -1032,13 +1032,13 @@ internal partial class Module1
 
 	internal static unsafe std.aci* StepListIterator(std.aci* b)
 	{
-		esn((std.adt*)b);
+		IncrementTreeIterator((std.adt*)b);
 		return b;
 	}
 
 	internal static unsafe std.acj* StepMapListIterator(std.acj* b)
 	{
-		eww((std.ady*)b);
+		IncrementTreeIterator((std.ady*)b);
 		return b;
 	}
 

@@ -3,7 +3,7 @@
 internal partial class Module1
 {
 	// the head node: left, parent and right at itself, black, isnil
-	internal static unsafe std.adk* esw(std.adm* b)
+	internal static unsafe std.adk* NewHeadNode(std.adm* b)
 	{
 		std.adk* head = AllocateSetNodes((std.adu*)b, 1UL);
 		head->_Left = head->_Parent = head->_Right = head;
@@ -11,7 +11,7 @@ internal partial class Module1
 		return head;
 	}
 
-	internal static unsafe std.adp* esz(std.adq* b)
+	internal static unsafe std.adp* NewHeadNode(std.adq* b)
 	{
 		std.adk* head = (std.adk*)AllocateMapNodes((std.adx*)b, 1UL);
 		head->_Left = head->_Parent = head->_Right = head;
@@ -20,7 +20,7 @@ internal partial class Module1
 	}
 
 	// find: the lower bound from the root; the node whose key is neither less nor greater than _Keyval, else the head
-	internal static unsafe std.adk* FindNode<TTree>(TTree* tree, std.adk* head, ZcDbObjectId* _Keyval, delegate*<TTree*, ZcDbObjectId*, ZcDbObjectId*, bool> keyLess) where TTree : unmanaged
+	internal static unsafe std.adk* FindInTree<TTree>(TTree* tree, std.adk* head, ZcDbObjectId* _Keyval, delegate*<TTree*, ZcDbObjectId*, ZcDbObjectId*, bool> keyLess) where TTree : unmanaged
 	{
 		std.adk* bound = head;
 		for (std.adk* node = head->_Parent; node->_Isnil == 0;)
@@ -38,18 +38,18 @@ internal partial class Module1
 		return (bound->_Isnil == 0 && !keyLess(tree, _Keyval, &bound->_Myval.first)) ? bound : head;
 	}
 
-	internal static unsafe std.adk* euh(std.adb* b, ZcDbObjectId* _Keyval)
+	internal static unsafe std.adk* FindNode(std.adb* b, ZcDbObjectId* _Keyval)
 	{
-		return FindNode(b, b->_Myhead, _Keyval, &SetKeyLess);
+		return FindInTree(b, b->_Myhead, _Keyval, &SetKeyLess);
 	}
 
-	internal static unsafe std.adp* euk(std.adf* b, ZcDbObjectId* _Keyval)
+	internal static unsafe std.adp* FindNode(std.adf* b, ZcDbObjectId* _Keyval)
 	{
-		return (std.adp*)FindNode(b, (std.adk*)b->_Myhead, _Keyval, &MapKeyLess);
+		return (std.adp*)FindInTree(b, (std.adk*)b->_Myhead, _Keyval, &MapKeyLess);
 	}
 
 	// ++: the leftmost node of the right subtree, else up until coming from a left child
-	internal static unsafe void esn(std.adt* b)
+	internal static unsafe void IncrementTreeIterator(std.adt* b)
 	{
 		std.adk* node = b->_Ptr;
 		if (node->_Right->_Isnil == 0)
@@ -69,8 +69,8 @@ internal partial class Module1
 		b->_Ptr = node;
 	}
 
-	internal static unsafe void eww(std.ady* b)
+	internal static unsafe void IncrementTreeIterator(std.ady* b)
 	{
-		esn((std.adt*)b);
+		IncrementTreeIterator((std.adt*)b);
 	}
 }
