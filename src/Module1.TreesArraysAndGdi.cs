@@ -16,61 +16,61 @@ internal partial class Module1
 		eex((AsdkCustomWorldGeometry*)b);
 	}
 
-	internal static unsafe void DestroyPointArray(yr* b)
+	internal static unsafe void DestroyPointArray(ZcArray<ZcGePoint3d>* b)
 	{
-		ejf(b, 0);
+		ArrayDestroy(b, null);
 	}
 
-	internal static unsafe ZcGePoint3d* PointArrayAt(yr* b, int A_0)
+	internal static unsafe ZcGePoint3d* PointArrayAt(ZcArray<ZcGePoint3d>* b, int A_0)
 	{
 		return (ZcGePoint3d*)(A_0 * 24L + *((long*)b));
 	}
 
-	internal static unsafe yr* ConstructPointArray(yr* b)
+	internal static unsafe ZcArray<ZcGePoint3d>* ConstructPointArray(ZcArray<ZcGePoint3d>* b)
 	{
-		eje(b, 0);
+		ArrayConstruct(b, 0);
 		return b;
 	}
 
-	internal static unsafe void DestroyIntArray(yq* b)
+	internal static unsafe void DestroyIntArray(ZcArray<int>* b)
 	{
-		eji(b, 0);
+		ArrayDestroy(b, null);
 	}
 
-	internal static unsafe int* IntArrayAt(yq* b, int A_0)
+	internal static unsafe int* IntArrayAt(ZcArray<int>* b, int A_0)
 	{
 		return (int*)(A_0 * 4L + *((long*)b));
 	}
 
-	internal static unsafe yq* ConstructIntArray(yq* b)
+	internal static unsafe ZcArray<int>* ConstructIntArray(ZcArray<int>* b)
 	{
-		ejh(b, 0);
+		ArrayConstruct(b, 0);
 		return b;
 	}
 
-	internal static unsafe void DestroyStringArray(nw* b)
+	internal static unsafe void DestroyStringArray(ZcArray<nint>* b)
 	{
-		ejj(b, 0);
+		ArrayDestroy(b, null);
 	}
 
-	internal static unsafe void DestroyLineSegArray(zl* b)
+	internal static unsafe void DestroyLineSegArray(ZcArray<ZcGeLineSeg3d>* b)
 	{
-		ejl(b, 0);
+		ArrayDestroy(b, &DestroyLineSeg);
 	}
 
-	internal static unsafe ZcGeLineSeg3d* LineSegArrayAt(zl* b, int A_0)
+	internal static unsafe ZcGeLineSeg3d* LineSegArrayAt(ZcArray<ZcGeLineSeg3d>* b, int A_0)
 	{
 		return (ZcGeLineSeg3d*)(A_0 * 16L + *((long*)b));
 	}
 
-	internal static unsafe ZcGeLineSeg3d* LineSegArrayAtConst(zl* b, int A_0)
+	internal static unsafe ZcGeLineSeg3d* LineSegArrayAtConst(ZcArray<ZcGeLineSeg3d>* b, int A_0)
 	{
 		return (ZcGeLineSeg3d*)(A_0 * 16L + *((long*)b));
 	}
 
-	internal static unsafe void DestroyMatrixArray(zm* b)
+	internal static unsafe void DestroyMatrixArray(ZcArray<ZcGeMatrix3d>* b)
 	{
-		ejp(b, 0);
+		ArrayDestroy(b, null);
 	}
 
 	internal static unsafe zn* AssignBits(zn* b, uint bitData)
@@ -708,41 +708,41 @@ internal partial class Module1
 		return (std.adp*)AllocateVectorAligned(size);
 	}
 
-	internal static unsafe void DestroyPtrArray(nt* b)
+	internal static unsafe void DestroyPtrArray(ZcArray<nint>* b)
 	{
-		eva(b, 0);
+		ArrayDestroy(b, null);
 	}
 
-	internal static unsafe void** PtrArrayAt(nt* b, int A_0)
+	internal static unsafe void** PtrArrayAt(ZcArray<nint>* b, int A_0)
 	{
 		return (void**)(A_0 * 8L + *((long*)b));
 	}
 
-	internal static unsafe void DestroyIdArray(gv* b)
+	internal static unsafe void DestroyIdArray(ZcArray<ZcDbObjectId>* b)
 	{
-		evd(b, 0);
+		ArrayDestroy(b, null);
 	}
 
-	internal static unsafe ZcDbObjectId* IdArrayAt(gv* b, int A_0)
+	internal static unsafe ZcDbObjectId* IdArrayAt(ZcArray<ZcDbObjectId>* b, int A_0)
 	{
 		return (ZcDbObjectId*)(A_0 * 8L + *((long*)b));
 	}
 
-	internal static unsafe gv* ConstructIdArray(gv* b)
+	internal static unsafe ZcArray<ZcDbObjectId>* ConstructIdArray(ZcArray<ZcDbObjectId>* b)
 	{
-		evc(b, 0);
+		ArrayConstruct(b, 0);
 		return b;
 	}
 
-	internal static unsafe zl* ConstructLineSegArray(zl* b)
+	internal static unsafe ZcArray<ZcGeLineSeg3d>* ConstructLineSegArray(ZcArray<ZcGeLineSeg3d>* b)
 	{
-		ekl(b, 0);
+		ArrayConstruct(b, 0);
 		return b;
 	}
 
-	internal static unsafe void DestroyObjectArray(ha* b)
+	internal static unsafe void DestroyCurveArray(ZcArray<nint>* b)
 	{
-		dxa(b, 0);
+		ArrayDestroy(b, null);
 	}
 
 	internal static unsafe std.adl* ForwardSetNodes(std.adl* _Val)

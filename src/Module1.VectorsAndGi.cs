@@ -670,7 +670,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyKernelDescriptor(ZcGiKernelDescriptor* self)
 	{
-		ejj((nw*)self, 0);
+		ArrayDestroy((ZcArray<nint>*)self, null);
 	}
 
 	internal unsafe static void DestroyContext(ZcGiContext* self)

@@ -1,19 +1,7 @@
-global using yr = ZcArray<ZcGePoint3d>;
-global using yq = ZcArray<int>;
-global using nw = ZcArray<nint>;
-global using zl = ZcArray<ZcGeLineSeg3d>;
-global using zm = ZcArray<ZcGeMatrix3d>;
-global using nt = ZcArray<nint>;
-global using gv = ZcArray<ZcDbObjectId>;
-global using ha = ZcArray<nint>;
-global using gw = ZcArray<ZcDMMWideString>;
-global using ny = ZcArray<ZcDMMEPlotProperty>;
-global using nx = ZcArray<ZcDMMXMLAttribute>;
-
 using System.Runtime.InteropServices;
 
 // The ZcArray instantiations that the module compiles: the block first, then the physical, logical and grow lengths.
-// nw holds ZcUniqueString pointers, nt void pointers and ha ZcDbCurve pointers.
+// An array of pointers (ZcUniqueString*, void*, ZcDbCurve*) is a ZcArray<nint>.
 internal unsafe struct ZcArray<T> where T : unmanaged
 {
 	internal T* mpArray;
@@ -44,97 +32,12 @@ internal partial class Module1
 		b->mpArray = null;
 	}
 
-	internal static unsafe void eje(yr* b, int initPhysicalLength)
-	{
-		ArrayConstruct(b, initPhysicalLength);
-	}
-
-	internal static unsafe void ejf(yr* b, int A_0)
-	{
-		ArrayDestroy(b, null);
-	}
-
-	internal static unsafe void ejh(yq* b, int initPhysicalLength)
-	{
-		ArrayConstruct(b, initPhysicalLength);
-	}
-
-	internal static unsafe void eji(yq* b, int A_0)
-	{
-		ArrayDestroy(b, null);
-	}
-
-	internal static unsafe void ejj(nw* b, int A_0)
-	{
-		ArrayDestroy(b, null);
-	}
-
-	internal static unsafe void ekl(zl* b, int initPhysicalLength)
-	{
-		ArrayConstruct(b, initPhysicalLength);
-	}
-
-	internal static unsafe void ejl(zl* b, int A_0)
-	{
-		ArrayDestroy(b, &DestroyLineSeg);
-	}
-
-	internal static unsafe void ejp(zm* b, int A_0)
-	{
-		ArrayDestroy(b, null);
-	}
-
-	internal static unsafe void eva(nt* b, int A_0)
-	{
-		ArrayDestroy(b, null);
-	}
-
-	internal static unsafe void evc(gv* b, int initPhysicalLength)
-	{
-		ArrayConstruct(b, initPhysicalLength);
-	}
-
-	internal static unsafe void evd(gv* b, int A_0)
-	{
-		ArrayDestroy(b, null);
-	}
-
-	internal static unsafe void dxa(ha* b, int A_0)
-	{
-		ArrayDestroy(b, null);
-	}
-
-	internal static unsafe void dsu(gw* b, int initPhysicalLength)
-	{
-		ArrayConstruct(b, initPhysicalLength);
-	}
-
-	internal static unsafe void dsv(gw* b, int A_0)
-	{
-		ArrayDestroy(b, null);
-	}
-
-	internal static unsafe void dsz(ny* b, int initPhysicalLength)
-	{
-		ArrayConstruct(b, initPhysicalLength);
-	}
-
-	internal static unsafe void dta(ny* b, int A_0)
-	{
-		ArrayDestroy(b, &dgb);
-	}
-
-	internal static unsafe void dsw(nx* b, int A_0)
-	{
-		ArrayDestroy(b, &dfq);
-	}
-
 	// operator=: the other array's attributes assigned into a block of its own, grown when too short
-	internal static unsafe void dsx(nx* b, nx* src)
+	internal static unsafe void ArrayAssign(ZcArray<ZcDMMXMLAttribute>* b, ZcArray<ZcDMMXMLAttribute>* src)
 	{
 		if (b->mPhysicalLen < src->mLogicalLen)
 		{
-			dsw(b, 0);
+			ArrayDestroy(b, &dfq);
 			ArrayConstruct(b, src->mLogicalLen);
 		}
 		for (int i = 0; i < src->mLogicalLen; i++)

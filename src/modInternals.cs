@@ -1184,53 +1184,53 @@ internal partial class Module1
         return (ulong)(*(long*)_Right) < (ulong)(*(long*)_Left) ? _Right : _Left;
     }
 
-    internal static unsafe void WideStringArrayDestruct(gw* _Left)
+    internal static unsafe void WideStringArrayDestruct(ZcArray<ZcDMMWideString>* _Left)
     {
-        dsv(_Left, 0);
+        ArrayDestroy(_Left, null);
     }
 
-    internal static unsafe ZcDMMWideString* WideStringArrayAt(gw* _Left, int index)
+    internal static unsafe ZcDMMWideString* WideStringArrayAt(ZcArray<ZcDMMWideString>* _Left, int index)
     {
         return (ZcDMMWideString*)((long)index * 24L + *(long*)_Left);
     }
 
-    internal static unsafe gw* WideStringArrayConstruct(gw* _Left)
+    internal static unsafe ZcArray<ZcDMMWideString>* WideStringArrayConstruct(ZcArray<ZcDMMWideString>* _Left)
     {
-        dsu(_Left, 0);
+        ArrayConstruct(_Left, 0);
         return _Left;
     }
 
-    internal static unsafe void ObjectDestruct(nx* _Left)
+    internal static unsafe void XMLAttributeArrayDestruct(ZcArray<ZcDMMXMLAttribute>* _Left)
     {
-        dsw(_Left, 0);
+        ArrayDestroy(_Left, &dfq);
     }
 
-    internal static unsafe nx* ObjectAssign(nx* _Left, nx* p)
+    internal static unsafe ZcArray<ZcDMMXMLAttribute>* XMLAttributeArrayAssign(ZcArray<ZcDMMXMLAttribute>* _Left, ZcArray<ZcDMMXMLAttribute>* p)
     {
         if (_Left != p)
         {
-            dsx(_Left, p);
+            ArrayAssign(_Left, p);
         }
         return _Left;
     }
 
-    internal static unsafe void PlotPropertyArrayDestruct(ny* _Left)
+    internal static unsafe void PlotPropertyArrayDestruct(ZcArray<ZcDMMEPlotProperty>* _Left)
     {
-        dta(_Left, 0);
+        ArrayDestroy(_Left, &dgb);
     }
 
-    internal static unsafe ZcDMMEPlotProperty* PlotPropertyArrayAt(ny* _Left, int index)
+    internal static unsafe ZcDMMEPlotProperty* PlotPropertyArrayAt(ZcArray<ZcDMMEPlotProperty>* _Left, int index)
     {
         return (ZcDMMEPlotProperty*)((long)index * 64L + *(long*)_Left);
     }
 
-    internal static unsafe ny* PlotPropertyArrayConstruct(ny* _Left)
+    internal static unsafe ZcArray<ZcDMMEPlotProperty>* PlotPropertyArrayConstruct(ZcArray<ZcDMMEPlotProperty>* _Left)
     {
-        dsz(_Left, 0);
+        ArrayConstruct(_Left, 0);
         return _Left;
     }
 
-    internal static unsafe ZcDbCurve** CurveArrayAt(ha* _Left, int index)
+    internal static unsafe ZcDbCurve** CurveArrayAt(ZcArray<nint>* _Left, int index)
     {
         return (ZcDbCurve**)((long)index * 8L + *(long*)_Left);
     }

@@ -69,7 +69,7 @@ internal struct ZcGiClipBoundary { }
 internal struct ZcGiFill { }
 internal struct ZcGiGdiDrawObject { }
 internal struct ZcGiImageBGRA32 { }
-internal struct ZcGiKernelDescriptor { internal nw _base; }
+internal struct ZcGiKernelDescriptor { internal ZcArray<nint> _base; }
 internal struct ZcGiMapper { }
 internal struct ZcGiPolyline { }
 internal struct ZcGiVariant { }

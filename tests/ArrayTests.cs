@@ -27,11 +27,11 @@ public unsafe class ArrayTests
 		}
 		ZcArray<ZcDMMXMLAttribute> src = new ZcArray<ZcDMMXMLAttribute> { mpArray = &attr, mPhysicalLen = 1, mLogicalLen = 1 };
 		ZcArray<ZcDMMXMLAttribute> copy = default;
-		Module1.ObjectAssign(&copy, &src);
+		Module1.XMLAttributeArrayAssign(&copy, &src);
 		Assert.Equal(1, copy.mLogicalLen);
 		Assert.True(copy.mpArray != src.mpArray && copy.mpArray->m_pNamespace != attr.m_pNamespace);
 		Assert.Equal("layer", new string(copy.mpArray->m_pNamespace));
-		Module1.ObjectDestruct(&copy);
+		Module1.XMLAttributeArrayDestruct(&copy);
 		Assert.True(copy.mpArray == null);
 	}
 
