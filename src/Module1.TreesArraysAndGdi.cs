@@ -101,12 +101,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyLineSeg(ZcGeLineSeg3d* b)
 	{
-		fbw((ZcGeEntity3d*)b);
+		DestroyGeEntity((ZcGeEntity3d*)b);
 	}
 
 	internal static unsafe void* DeleteLineSeg(ZcGeLineSeg3d* b, uint A_0)
 	{
-		fbw((ZcGeEntity3d*)b);
+		DestroyGeEntity((ZcGeEntity3d*)b);
 		if ((A_0 & 1u) != 0)
 		{
 			delete((void*)b, 16uL);
@@ -204,7 +204,7 @@ internal partial class Module1
 
 	internal static unsafe void RunFirstModuleExit()
 	{
-		dbe();
+		GetStringMgr();
 	}
 
 	internal static unsafe int MoveMemoryChecked(void* _Destination, ulong _DestinationSize, void* _Source, ulong _SourceSize)
@@ -257,22 +257,22 @@ internal partial class Module1
 
 	internal static unsafe void RunSecondModuleExit()
 	{
-		dbe();
+		GetStringMgr();
 	}
 
 	internal static unsafe int CreatePenHandle(CPen* b, int nPenStyle, int nWidth, uint crColor)
 	{
-		return fbi((CGdiObject*)b, (void*)CreatePen(nPenStyle, nWidth, crColor));
+		return GdiObjectAttach((CGdiObject*)b, CreatePen(nPenStyle, nWidth, crColor));
 	}
 
 	internal static unsafe int CreateRectRegion(CRgn* b, int x1, int y1, int x2, int y2)
 	{
-		return fbi((CGdiObject*)b, (void*)CreateRectRgn(x1, y1, x2, y2));
+		return GdiObjectAttach((CGdiObject*)b, CreateRectRgn(x1, y1, x2, y2));
 	}
 
 	internal static unsafe int CreatePolygonRegion(CRgn* b, tagPOINT* lpPoints, int nCount, int nMode)
 	{
-		return fbi((CGdiObject*)b, (void*)CreatePolygonRgn(lpPoints, nCount, nMode));
+		return GdiObjectAttach((CGdiObject*)b, CreatePolygonRgn(lpPoints, nCount, nMode));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -290,19 +290,19 @@ internal partial class Module1
 
 	internal static unsafe char* GetStringChars(ZcString* b)
 	{
-		return fet(b);
+		return ZcStringKwszPtr(b);
 	}
 
 	internal static unsafe ZcString* AssignString(ZcString* b, char* pwsz)
 	{
-		return feu(b, pwsz);
+		return ZcStringAssign(b, pwsz);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool StringEquals(ZcString* b, char* pwsz)
 	{
 		int result;
-		if (fev(b, pwsz) == 0)
+		if (ZcStringEqual(b, pwsz) == 0)
 		{
 			result = 0;
 		}
@@ -320,14 +320,14 @@ internal partial class Module1
 
 	internal static unsafe ATL.ATLImplementationDetails.CImageStaticInitializer* InitImageStatics(ATL.ATLImplementationDetails.CImageStaticInitializer* b)
 	{
-		eoz();
-		epa();
+		ConstructDCCache();
+		ConstructInitGDIPlus();
 		return b;
 	}
 
 	internal static unsafe void InitGdiPlus(ATL.CImage.CInitGDIPlus* b)
 	{
-		eph(b);
+		StartGDIPlus(b);
 	}
 
 	internal static void UpdateVisibleFuzz()
@@ -342,11 +342,11 @@ internal partial class Module1
 
 	internal static unsafe void changePenByIdx(CDC* pMemDC, ushort nIdx, double dWid, int nPenStyle)
 	{
-		eoj(pMemDC, g_pOldPen);
-		fbj((CGdiObject*)g_pPen);
+		DCSelectObject(pMemDC, g_pOldPen);
+		GdiObjectDelete((CGdiObject*)g_pPen);
 		uint rGB = zcedGetRGB(nIdx);
-		fbi((CGdiObject*)g_pPen, (void*)CreatePen(nPenStyle, (int)dWid, rGB));
-		eoj(pMemDC, g_pPen);
+		GdiObjectAttach((CGdiObject*)g_pPen, CreatePen(nPenStyle, (int)dWid, rGB));
+		DCSelectObject(pMemDC, g_pPen);
 	}
 
 	internal static void initApp()

@@ -327,7 +327,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeletingDestructor(ZcDMMXMLAttribute* self, uint flags)
 	{
-		dfq(self);
+		DestroyXMLAttribute(self);
 		if ((flags & 1U) != 0U)
 		{
 			delete(self, 32UL);
@@ -337,7 +337,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeletingDestructor(ZcDMMEPlotProperty* self, uint flags)
 	{
-		dgb(self);
+		DestroyPlotProperty(self);
 		if ((flags & 1U) != 0U)
 		{
 			delete(self, 64UL);
@@ -634,12 +634,12 @@ internal partial class Module1
 
 	internal unsafe static void RunInitializer()
 	{
-		dbe();
+		GetStringMgr();
 	}
 
 	internal unsafe static int CreateBrush(CBrush* self, uint crColor)
 	{
-		return fbi((CGdiObject*)self, CreateSolidBrush(crColor));
+		return GdiObjectAttach((CGdiObject*)self, CreateSolidBrush(crColor));
 	}
 
 	internal unsafe static void DestroyRxObject(ZcRxObject* self)
@@ -999,37 +999,37 @@ internal partial class Module1
 
 	internal unsafe static void DestroyGeEntity(ZcGeCircArc3d* self)
 	{
-		fbw((ZcGeEntity3d*)self);
+		DestroyGeEntity((ZcGeEntity3d*)self);
 	}
 
 	internal unsafe static void DestroyGeEntity(ZcGeCurve3d* self)
 	{
-		fbw((ZcGeEntity3d*)self);
+		DestroyGeEntity((ZcGeEntity3d*)self);
 	}
 
 	internal unsafe static void DestroyGeEntity(ZcGePolyline3d* self)
 	{
-		fbw((ZcGeEntity3d*)self);
+		DestroyGeEntity((ZcGeEntity3d*)self);
 	}
 
 	internal unsafe static void DestroyGeEntity(ZcGeSplineEnt3d* self)
 	{
-		fbw((ZcGeEntity3d*)self);
+		DestroyGeEntity((ZcGeEntity3d*)self);
 	}
 
 	internal unsafe static void DestroyGeEntity(ZcGeLine3d* self)
 	{
-		fbw((ZcGeEntity3d*)self);
+		DestroyGeEntity((ZcGeEntity3d*)self);
 	}
 
 	internal unsafe static void DestroyGeEntity(ZcGeLinearEnt3d* self)
 	{
-		fbw((ZcGeEntity3d*)self);
+		DestroyGeEntity((ZcGeEntity3d*)self);
 	}
 
 	internal unsafe static void DestroyGeEntity(ZcGeRay3d* self)
 	{
-		fbw((ZcGeEntity3d*)self);
+		DestroyGeEntity((ZcGeEntity3d*)self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -74,12 +74,12 @@ internal partial class Module1
 
 	internal static unsafe void eps()
 	{
-		fbj((CGdiObject*)g_pPen);
+		GdiObjectDelete((CGdiObject*)g_pPen);
 	}
 
 	internal static unsafe void dax()
 	{
-		StringMgrDestruct(dbe());
+		StringMgrDestruct(GetStringMgr());
 	}
 
 	// the lock object: a new handle for it in ctz; the object, or null; the handle freed and ctz cleared

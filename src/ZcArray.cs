@@ -37,12 +37,12 @@ internal partial class Module1
 	{
 		if (b->mPhysicalLen < src->mLogicalLen)
 		{
-			ArrayDestroy(b, &dfq);
+			ArrayDestroy(b, &DestroyXMLAttribute);
 			ArrayConstruct(b, src->mLogicalLen);
 		}
 		for (int i = 0; i < src->mLogicalLen; i++)
 		{
-			dfp(b->mpArray + i, src->mpArray + i);
+			CopyXMLAttribute(b->mpArray + i, src->mpArray + i);
 		}
 		b->mLogicalLen = src->mLogicalLen;
 	}

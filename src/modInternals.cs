@@ -80,7 +80,7 @@ internal partial class Module1
     internal static unsafe int CriticalSectionInit(ATL.CComCriticalSection* _Left)
     {
         int result = 0;
-        if (faa((_RTL_CRITICAL_SECTION*)_Left, 0u, 0u) == 0)
+        if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)_Left, 0u, 0u) == 0)
         {
             uint lastError = GetLastError();
             result = (int)(((int)lastError <= 0) ? lastError : lastError & 0xFFFF | 0x80070000);
@@ -190,14 +190,14 @@ internal partial class Module1
 
     internal static unsafe ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* StringMgrStaticInitializerConstruct(ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* _Left)
     {
-        dbe();
+        GetStringMgr();
 
         return _Left;
     }
 
     internal static unsafe void StringMgrStaticInitialize()
     {
-        dbe();
+        GetStringMgr();
     }
 
     internal static long MaxInt64()
@@ -267,14 +267,14 @@ internal partial class Module1
 
     internal static unsafe void* AllocateMemory(ulong size)
     {
-        return fba(size);
+        return HostAlloc(size);
     }
 
     internal static unsafe void FreeMemory(void* p)
     {
         if (p != null)
         {
-            fbb(p);
+            HostFree(p);
         }
     }
 
@@ -324,7 +324,7 @@ internal partial class Module1
     {
         if (pwsz != null)
         {
-            fbc((void*)pwsz);
+            HostFreeString(pwsz);
         }
     }
 
@@ -336,7 +336,7 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe ZcDMMXMLAttribute* XMLAttributeAssign(ZcDMMXMLAttribute* _Left, ZcDMMXMLAttribute* src)
     {
-        dfp(_Left, src);
+        CopyXMLAttribute(_Left, src);
         return _Left;
     }
 
@@ -368,8 +368,8 @@ internal partial class Module1
     internal static unsafe double ArcBulge(ZcDbArc** pArc)
     {
         double dAngleE;
-        double dAngleB = fay(*pArc);
-        dAngleE = faz(*pArc) - dAngleB;
+        double dAngleB = ArcStartAngle(*pArc);
+        dAngleE = ArcEndAngle(*pArc) - dAngleB;
         if (dAngleE < 0.0)
         {
             dAngleE = ajp + dAngleE;
@@ -1160,7 +1160,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyObject(ATL.jo* _Ptr)
     {
-        dja(_Ptr);
+        DestroyOwningPointer(_Ptr);
     }
 
     internal static int AlignUp(int n, uint nAlign)
@@ -1202,7 +1202,7 @@ internal partial class Module1
 
     internal static unsafe void XMLAttributeArrayDestruct(ZcArray<ZcDMMXMLAttribute>* _Left)
     {
-        ArrayDestroy(_Left, &dfq);
+        ArrayDestroy(_Left, &DestroyXMLAttribute);
     }
 
     internal static unsafe ZcArray<ZcDMMXMLAttribute>* XMLAttributeArrayAssign(ZcArray<ZcDMMXMLAttribute>* _Left, ZcArray<ZcDMMXMLAttribute>* p)
@@ -1216,7 +1216,7 @@ internal partial class Module1
 
     internal static unsafe void PlotPropertyArrayDestruct(ZcArray<ZcDMMEPlotProperty>* _Left)
     {
-        ArrayDestroy(_Left, &dgb);
+        ArrayDestroy(_Left, &DestroyPlotProperty);
     }
 
     internal static unsafe ZcDMMEPlotProperty* PlotPropertyArrayAt(ZcArray<ZcDMMEPlotProperty>* _Left, int index)

@@ -66,11 +66,11 @@ internal partial class Module1
 	// the module's string manager, made on the first call
 	private static unsafe ATL.CAtlStringMgr* stringMgr;
 
-	// CImage's statics set up (eoz, epa) and GDI+ start-ups, not yet released
+	// CImage's statics set up (ConstructDCCache, ConstructInitGDIPlus) and GDI+ start-ups, not yet released
 	internal static int imageStatics;
 	internal static int gdiplusStartups;
 
-	internal static unsafe ATL.CAtlStringMgr* dbe()
+	internal static unsafe ATL.CAtlStringMgr* GetStringMgr()
 	{
 		if (stringMgr == null)
 		{
@@ -80,12 +80,12 @@ internal partial class Module1
 	}
 
 	// CImage's DC cache and GDI+ holder
-	internal static void eoz()
+	internal static void ConstructDCCache()
 	{
 		imageStatics++;
 	}
 
-	internal static void epa()
+	internal static void ConstructInitGDIPlus()
 	{
 		imageStatics++;
 	}
@@ -96,7 +96,7 @@ internal partial class Module1
 	}
 
 	// CInitGDIPlus: starts GDI+ once
-	internal static unsafe void eph(ATL.CImage.CInitGDIPlus* self)
+	internal static unsafe void StartGDIPlus(ATL.CImage.CInitGDIPlus* self)
 	{
 		if (self->m_dwToken == 0UL)
 		{
@@ -113,7 +113,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void dja(ATL.jo* self)
+	internal static unsafe void DestroyOwningPointer(ATL.jo* self)
 	{
 		NativeMemory.Free(self->m_p);
 		self->m_p = null;

@@ -19,7 +19,7 @@ internal struct CRect { internal tagRECT rect; }
 internal partial class Module1
 {
 	// CGdiObject::Attach: nonzero when attached, 0 for a null handle
-	internal static unsafe int fbi(CGdiObject* self, void* hObject)
+	internal static unsafe int GdiObjectAttach(CGdiObject* self, void* hObject)
 	{
 		if (hObject == null)
 		{
@@ -30,7 +30,7 @@ internal partial class Module1
 	}
 
 	// CGdiObject::DeleteObject: deletes the attached object and clears the handle; 0 when none
-	internal static unsafe int fbj(CGdiObject* self)
+	internal static unsafe int GdiObjectDelete(CGdiObject* self)
 	{
 		void* hObject = self->m_hObject;
 		if (hObject == null)
@@ -42,7 +42,7 @@ internal partial class Module1
 	}
 
 	// CDC::SelectObject(CPen*): selects the pen and answers the one it replaced; a null pen selects nothing
-	internal static unsafe CPen* eoj(CDC* self, CPen* pPen)
+	internal static unsafe CPen* DCSelectObject(CDC* self, CPen* pPen)
 	{
 		if (pPen == null)
 		{

@@ -108,7 +108,7 @@ internal partial class Module1
 	}
 
 	// InitializeCriticalSectionEx: nonzero on success
-	internal static unsafe int faa(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint Flags)
+	internal static unsafe int InitializeCriticalSectionEx(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint Flags)
 	{
 		*lpCriticalSection = new _RTL_CRITICAL_SECTION { LockCount = -1, SpinCount = dwSpinCount };
 		return 1;

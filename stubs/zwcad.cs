@@ -136,18 +136,18 @@ internal partial class Module1
 	}
 
 	// ZcDbArc::startAngle, endAngle
-	internal static unsafe double fay(ZcDbArc* self)
+	internal static unsafe double ArcStartAngle(ZcDbArc* self)
 	{
 		return self->m_startAngle;
 	}
 
-	internal static unsafe double faz(ZcDbArc* self)
+	internal static unsafe double ArcEndAngle(ZcDbArc* self)
 	{
 		return self->m_endAngle;
 	}
 
 	// ~ZcGeEntity3d
-	internal static unsafe void fbw(ZcGeEntity3d* self)
+	internal static unsafe void DestroyGeEntity(ZcGeEntity3d* self)
 	{
 		if (self->mDelEnt != 0)
 		{
@@ -181,12 +181,12 @@ internal partial class Module1
 	}
 
 	// ZcString: its characters, assignment (a copy of its own), equality (nonzero when equal)
-	internal static unsafe char* fet(ZcString* self)
+	internal static unsafe char* ZcStringKwszPtr(ZcString* self)
 	{
 		return self->m_pStr;
 	}
 
-	internal static unsafe ZcString* feu(ZcString* self, char* pwsz)
+	internal static unsafe ZcString* ZcStringAssign(ZcString* self, char* pwsz)
 	{
 		char* copy = _wcsdup(pwsz);
 		NativeMemory.Free(self->m_pStr);
@@ -194,13 +194,13 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe int fev(ZcString* self, char* pwsz)
+	internal static unsafe int ZcStringEqual(ZcString* self, char* pwsz)
 	{
 		return (new string(self->m_pStr) == new string(pwsz)) ? 1 : 0;
 	}
 
 	// ZcDMMXMLAttribute: assignment (copies of its own of the source's strings) and destructor
-	internal static unsafe void dfp(ZcDMMXMLAttribute* self, ZcDMMXMLAttribute* src)
+	internal static unsafe void CopyXMLAttribute(ZcDMMXMLAttribute* self, ZcDMMXMLAttribute* src)
 	{
 		for (int i = 0; i < 4; i++)
 		{
@@ -210,13 +210,13 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void dfq(ZcDMMXMLAttribute* self)
+	internal static unsafe void DestroyXMLAttribute(ZcDMMXMLAttribute* self)
 	{
 		FreeStrings((char**)self, 4);
 	}
 
 	// ~ZcDMMEPlotProperty
-	internal static unsafe void dgb(ZcDMMEPlotProperty* self)
+	internal static unsafe void DestroyPlotProperty(ZcDMMEPlotProperty* self)
 	{
 		FreeStrings((char**)self, 8);
 	}
@@ -231,17 +231,17 @@ internal partial class Module1
 	}
 
 	// the host's heap: allocate, free, free a string that it handed out
-	internal static unsafe void* fba(ulong size)
+	internal static unsafe void* HostAlloc(ulong size)
 	{
 		return NativeMemory.Alloc((nuint)size);
 	}
 
-	internal static unsafe void fbb(void* p)
+	internal static unsafe void HostFree(void* p)
 	{
 		NativeMemory.Free(p);
 	}
 
-	internal static unsafe void fbc(void* p)
+	internal static unsafe void HostFreeString(void* p)
 	{
 		NativeMemory.Free(p);
 	}

@@ -23,7 +23,7 @@ public unsafe class GdiTests
 	public void AttachOfANullHandleAnswersZero()
 	{
 		CGdiObject obj = default;
-		Assert.Equal(0, Module1.fbi(&obj, null));
+		Assert.Equal(0, Module1.GdiObjectAttach(&obj, null));
 		Assert.True(obj.m_hObject == null);
 	}
 }

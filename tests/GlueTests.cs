@@ -37,7 +37,7 @@ public unsafe class GlueTests
 		Module1.XMLAttributeAssign(&copy, &source);
 		source.m_pNamespace[0] = 'x';
 		Assert.Equal("layer", new string(Module1.XMLAttributeGetFirstString(&copy)));
-		Module1.dfq(&source);
-		Module1.dfq(&copy);
+		Module1.DestroyXMLAttribute(&source);
+		Module1.DestroyXMLAttribute(&copy);
 	}
 }

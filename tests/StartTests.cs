@@ -11,7 +11,7 @@ public unsafe class StartTests
 		Assert.Equal(ZcRx.AppRetCode.kRetOK, Module1.zcrxEntryPoint(ZcRx.AppMsgCode.kInitAppMsg, null));
 		Assert.Equal(2.0 * Math.PI, Module1.ajp, 12);
 		Assert.Equal(5, Module1.exitRoutines.Count);
-		Assert.True(Module1.dbe() != null && Module1.dbe() == Module1.dbe());
+		Assert.True(Module1.GetStringMgr() != null && Module1.GetStringMgr() == Module1.GetStringMgr());
 		Assert.Equal(2, Module1.imageStatics);
 		Assert.Equal(1, Module1.gdiplusStartups);
 		Assert.True(Module1.g_pPen != null);
