@@ -199,10 +199,10 @@ internal partial class Module1
 
 	internal static unsafe void RegisterFirstModuleExit()
 	{
-		_atexit_m((delegate*<void>)(&ely));
+		_atexit_m(&ExitImageStatics);
 	}
 
-	internal static unsafe void RunFirstModuleExit()
+	internal static unsafe void RunFirstInitializer()
 	{
 		GetStringMgr();
 	}
@@ -252,10 +252,10 @@ internal partial class Module1
 
 	internal static unsafe void RegisterSecondModuleExit()
 	{
-		_atexit_m((delegate*<void>)(&enq));
+		_atexit_m(&ExitGDIPlus);
 	}
 
-	internal static unsafe void RunSecondModuleExit()
+	internal static unsafe void RunSecondInitializer()
 	{
 		GetStringMgr();
 	}
@@ -337,7 +337,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterThirdModuleExit()
 	{
-		_atexit_m((delegate*<void>)(&eps));
+		_atexit_m(&ExitModulePen);
 	}
 
 	internal static unsafe void changePenByIdx(CDC* pMemDC, ushort nIdx, double dWid, int nPenStyle)
@@ -1141,9 +1141,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe ValueType GetLockHandle()
 	{
-		if (ctz != null)
+		if (lockHandle != null)
 		{
-			IntPtr value = new IntPtr(ctz);
+			IntPtr value = new IntPtr(lockHandle);
 			return (ValueType)GCHandle.FromIntPtr(value);
 		}
 		return null;
@@ -1153,8 +1153,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void SetLockObject(object value)
 	{
-		ctz = null;
-		exz(value);
+		lockHandle = null;
+		StoreLockObject(value);
 	}
 
 	[SecurityCritical]
@@ -1163,7 +1163,7 @@ internal partial class Module1
 	internal static bool HasLockObject()
 	{
 		int num;
-		if (eya() == null)
+		if (GetLockObject() == null)
 		{
 			num = 0;
 		}
@@ -1181,19 +1181,19 @@ internal partial class Module1
 		if (!HasLockObject())
 		{
 			SetLockObject(new object());
-			cua = 0;
+			lockRefCount = 0;
 		}
-		cua++;
+		lockRefCount++;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ReleaseLockRef()
 	{
-		cua--;
-		if (cua == 0)
+		lockRefCount--;
+		if (lockRefCount == 0)
 		{
-			eyb();
+			FreeLockHandle();
 		}
 	}
 
@@ -1201,14 +1201,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(eya());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(eya());
+		Monitor.Exit(GetLockObject());
 	}
 
 	[DebuggerStepThrough]

@@ -629,7 +629,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitHandler()
 	{
-		_atexit_m(&dzk);
+		_atexit_m(&ExitNoOp);
 	}
 
 	internal unsafe static void RunInitializer()

@@ -6,11 +6,11 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
 	// the module lock: the lock object's GCHandle as a pointer, and the count of references
-	internal static unsafe void* ctz;
-	internal static int cua;
+	internal static unsafe void* lockHandle;
+	internal static int lockRefCount;
 
 	// 2*pi, set by InitTwoPi
-	internal static double ajp;
+	internal static double twoPi;
 
 	// the preview length that the caller sets, and the visible fuzz, 1 / g_iLength
 	internal static int g_iLength;
@@ -31,9 +31,9 @@ internal partial class Module1
 		RegisterExitHandler();
 		RunInitializer();
 		RegisterFirstModuleExit();
-		RunFirstModuleExit();
+		RunFirstInitializer();
 		RegisterSecondModuleExit();
-		RunSecondModuleExit();
+		RunSecondInitializer();
 		InitImageStatics(s_imageStaticInitializer);
 		InitGdiPlus(s_initGDIPlus);
 		RegisterThirdModuleExit();
@@ -58,44 +58,44 @@ internal partial class Module1
 	}
 
 	// the exit routines, each undoing what its unit set up
-	internal static void dzk()
+	internal static void ExitNoOp()
 	{
 	}
 
-	internal static unsafe void ely()
+	internal static unsafe void ExitImageStatics()
 	{
 		ReleaseImageStatics(s_imageStaticInitializer);
 	}
 
-	internal static unsafe void enq()
+	internal static unsafe void ExitGDIPlus()
 	{
 		ReleaseGDIPlus(s_initGDIPlus);
 	}
 
-	internal static unsafe void eps()
+	internal static unsafe void ExitModulePen()
 	{
 		GdiObjectDelete((CGdiObject*)g_pPen);
 	}
 
-	internal static unsafe void dax()
+	internal static unsafe void ExitStringMgr()
 	{
 		StringMgrDestruct(GetStringMgr());
 	}
 
-	// the lock object: a new handle for it in ctz; the object, or null; the handle freed and ctz cleared
-	internal static unsafe void exz(object value)
+	// the lock object: a new handle for it in lockHandle; the object, or null; the handle freed and lockHandle cleared
+	internal static unsafe void StoreLockObject(object value)
 	{
-		ctz = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
+		lockHandle = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(value));
 	}
 
-	internal static unsafe object eya()
+	internal static unsafe object GetLockObject()
 	{
-		return (ctz == null) ? null : GCHandle.FromIntPtr((IntPtr)ctz).Target;
+		return (lockHandle == null) ? null : GCHandle.FromIntPtr((IntPtr)lockHandle).Target;
 	}
 
-	internal static unsafe void eyb()
+	internal static unsafe void FreeLockHandle()
 	{
-		GCHandle.FromIntPtr((IntPtr)ctz).Free();
-		ctz = null;
+		GCHandle.FromIntPtr((IntPtr)lockHandle).Free();
+		lockHandle = null;
 	}
 }

@@ -172,7 +172,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterAtExit()
     {
-        _atexit_m((delegate*<void>)&dax);
+        _atexit_m(&ExitStringMgr);
     }
 
     internal static unsafe ATL.IAtlStringMgr* StringMgrGetInterface(ATL.CAtlStringMgr* _Left)
@@ -353,7 +353,7 @@ internal partial class Module1
 
     internal static void InitTwoPi()
     {
-        ajp = Math.Atan(1d) * 8.0;
+        twoPi = Math.Atan(1d) * 8.0;
     }
 
     internal static unsafe CombineHelper* CombineHelperConstruct(CombineHelper* _Left)
@@ -372,7 +372,7 @@ internal partial class Module1
         dAngleE = ArcEndAngle(*pArc) - dAngleB;
         if (dAngleE < 0.0)
         {
-            dAngleE = ajp + dAngleE;
+            dAngleE = twoPi + dAngleE;
         }
         return Math.Tan(dAngleE * 0.25);
     }

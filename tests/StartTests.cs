@@ -9,7 +9,7 @@ public unsafe class StartTests
 	public void LoadRanTheModuleInitializers()
 	{
 		Assert.Equal(ZcRx.AppRetCode.kRetOK, Module1.zcrxEntryPoint(ZcRx.AppMsgCode.kInitAppMsg, null));
-		Assert.Equal(2.0 * Math.PI, Module1.ajp, 12);
+		Assert.Equal(2.0 * Math.PI, Module1.twoPi, 12);
 		Assert.Equal(5, Module1.exitRoutines.Count);
 		Assert.True(Module1.GetStringMgr() != null && Module1.GetStringMgr() == Module1.GetStringMgr());
 		Assert.Equal(2, Module1.imageStatics);
