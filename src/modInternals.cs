@@ -50,7 +50,7 @@ internal partial class Module1
     internal static unsafe int UIntMult(uint* piResult, uint iLeft, uint iRight)
     {
         ulong num = (ulong)iLeft * iRight;
-        if (num > 4294967295ul)
+        if (num > uint.MaxValue)
         {
             return -2147024362;
         }
@@ -685,8 +685,7 @@ internal partial class Module1
 
     internal static unsafe std.hh* IteratorIncrement(std.hh* _Left)
     {
-        *(long*)_Left += 16L
-            ;
+        *(long*)_Left += 16L;
         return _Left;
     }
 
@@ -759,7 +758,7 @@ internal partial class Module1
 
     internal static unsafe ulong MaxSize(std.gd* _Left)
     {
-        return 9223372036854775807ul;
+        return long.MaxValue;
     }
 
     internal static unsafe ulong* MaxOf(ulong* _Left, ulong* _Right)
