@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal unsafe static std.hd* Allocate(std.kp* self, ulong _Count)
+	internal unsafe static std.vector<DrawPoint>* Allocate(std.kp* self, ulong _Count)
 	{
 		ulong num = _Count * 24UL;
 		void* result;
@@ -24,7 +24,7 @@ internal partial class Module1
 		{
 			result = null;
 		}
-		return (std.hd*)result;
+		return (std.vector<DrawPoint>*)result;
 	}
 
 	internal unsafe static std.kp* GetAllocator(std.kp* self)
@@ -32,17 +32,17 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void Relocate(std.hd* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest)
+	internal unsafe static void Relocate(std.vector<DrawPoint>* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest)
 	{
 		UninitializedMove(_First, _Last, _Dest, (std.km*)self);
 	}
 
-	internal unsafe static DrawPoint* RelocateToEnd(std.hd* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest)
+	internal unsafe static DrawPoint* RelocateToEnd(std.vector<DrawPoint>* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest)
 	{
 		return UninitializedMove(_First, _Last, _Dest, (std.km*)self);
 	}
 
-	internal unsafe static ulong MaxSize(std.hd* self)
+	internal unsafe static ulong MaxSize(std.vector<DrawPoint>* self)
 	{
 		return 1152921504606846975UL;
 	}
@@ -76,17 +76,17 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void Relocate(std.gz* self, PointNum* _First, PointNum* _Last, PointNum* _Dest)
+	internal unsafe static void Relocate(std.vector<PointNum>* self, PointNum* _First, PointNum* _Last, PointNum* _Dest)
 	{
 		UninitializedMove(_First, _Last, _Dest, (std.ks*)self);
 	}
 
-	internal unsafe static PointNum* RelocateToEnd(std.gz* self, PointNum* _First, PointNum* _Last, PointNum* _Dest)
+	internal unsafe static PointNum* RelocateToEnd(std.vector<PointNum>* self, PointNum* _First, PointNum* _Last, PointNum* _Dest)
 	{
 		return UninitializedMove(_First, _Last, _Dest, (std.ks*)self);
 	}
 
-	internal unsafe static ulong MaxSize(std.gz* self)
+	internal unsafe static ulong MaxSize(std.vector<PointNum>* self)
 	{
 		return 576460752303423487UL;
 	}
@@ -120,17 +120,17 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void Relocate(std.gy* self, NumMap* _First, NumMap* _Last, NumMap* _Dest)
+	internal unsafe static void Relocate(std.vector<NumMap>* self, NumMap* _First, NumMap* _Last, NumMap* _Dest)
 	{
 		UninitializedMove(_First, _Last, _Dest, (std.kv*)self);
 	}
 
-	internal unsafe static NumMap* RelocateToEnd(std.gy* self, NumMap* _First, NumMap* _Last, NumMap* _Dest)
+	internal unsafe static NumMap* RelocateToEnd(std.vector<NumMap>* self, NumMap* _First, NumMap* _Last, NumMap* _Dest)
 	{
 		return UninitializedMove(_First, _Last, _Dest, (std.kv*)self);
 	}
 
-	internal unsafe static ulong MaxSize(std.gy* self)
+	internal unsafe static ulong MaxSize(std.vector<NumMap>* self)
 	{
 		return 1152921504606846975UL;
 	}
@@ -189,12 +189,12 @@ internal partial class Module1
 		return (std.kp*)self;
 	}
 
-	internal unsafe static void Relocate(std.he* self, std.hd* _First, std.hd* _Last, std.hd* _Dest, std.cy tag)
+	internal unsafe static void Relocate(std.vector<std.vector<DrawPoint>>* self, std.vector<DrawPoint>* _First, std.vector<DrawPoint>* _Last, std.vector<DrawPoint>* _Dest, std.cy tag)
 	{
 		UninitializedMove(_First, _Last, _Dest, (std.kp*)self);
 	}
 
-	internal unsafe static void Relocate(std.hd* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest, std.cy tag)
+	internal unsafe static void Relocate(std.vector<DrawPoint>* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest, std.cy tag)
 	{
 		UninitializedMove(_First, _Last, _Dest, (std.km*)self);
 	}
@@ -219,12 +219,12 @@ internal partial class Module1
 		return (std.kv*)self;
 	}
 
-	internal unsafe static void Relocate(std.gz* self, PointNum* _First, PointNum* _Last, PointNum* _Dest, std.dn tag)
+	internal unsafe static void Relocate(std.vector<PointNum>* self, PointNum* _First, PointNum* _Last, PointNum* _Dest, std.dn tag)
 	{
 		UninitializedMove(_First, _Last, _Dest, (std.ks*)self);
 	}
 
-	internal unsafe static void Relocate(std.gy* self, NumMap* _First, NumMap* _Last, NumMap* _Dest, std.cy tag)
+	internal unsafe static void Relocate(std.vector<NumMap>* self, NumMap* _First, NumMap* _Last, NumMap* _Dest, std.cy tag)
 	{
 		UninitializedMove(_First, _Last, _Dest, (std.kv*)self);
 	}
@@ -254,7 +254,7 @@ internal partial class Module1
 		return (std.kv*)self;
 	}
 
-	internal unsafe static void DestroyRange(std.cs* _First, std.cs* _Last)
+	internal unsafe static void DestroyRange(std._Vector_iterator<DrawPoint>* _First, std._Vector_iterator<DrawPoint>* _Last)
 	{
 	}
 
@@ -285,7 +285,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static long Distance(std.hd** _First, std.hd** _Last)
+	internal unsafe static long Distance(std.vector<DrawPoint>** _First, std.vector<DrawPoint>** _Last)
 	{
 		return (*(long*)_Last - *(long*)_First) / 24L;
 	}
@@ -300,7 +300,7 @@ internal partial class Module1
 		return *(long*)_Last - *(long*)_First >> 4;
 	}
 
-	internal unsafe static DrawPoint* CopyToEnd(std.hd* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest)
+	internal unsafe static DrawPoint* CopyToEnd(std.vector<DrawPoint>* self, DrawPoint* _First, DrawPoint* _Last, DrawPoint* _Dest)
 	{
 		return UninitializedCopy(_First, _Last, _Dest, (std.km*)self);
 	}
@@ -365,26 +365,26 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void DestroyRange(std.cs* first, std.cs* last, std.dn tag)
+	internal unsafe static void DestroyRange(std._Vector_iterator<DrawPoint>* first, std._Vector_iterator<DrawPoint>* last, std.dn tag)
 	{
 	}
 
-	internal unsafe static void DestroyElement(std.kp* allocator, std.hd* _Ptr)
+	internal unsafe static void DestroyElement(std.kp* allocator, std.vector<DrawPoint>* _Ptr)
 	{
 		DestroyVector(_Ptr);
 	}
 
-	internal unsafe static std.hd* Unfancy(std.hd* _Ptr)
+	internal unsafe static std.vector<DrawPoint>* Unfancy(std.vector<DrawPoint>* _Ptr)
 	{
 		return _Ptr;
 	}
 
-	internal unsafe static long Distance(std.hd** _First, std.hd** _Last, std.random_access_iterator_tag tag)
+	internal unsafe static long Distance(std.vector<DrawPoint>** _First, std.vector<DrawPoint>** _Last, std.random_access_iterator_tag tag)
 	{
 		return (*(long*)_Last - *(long*)_First) / 24L;
 	}
 
-	internal unsafe static std.hd* UnwrapCount(std.hd* _Src, long count)
+	internal unsafe static std.vector<DrawPoint>* UnwrapCount(std.vector<DrawPoint>* _Src, long count)
 	{
 		return _Src;
 	}
@@ -394,7 +394,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static void SeekWrapped(std.hd** _It, std.hd* _UIt)
+	internal unsafe static void SeekWrapped(std.vector<DrawPoint>** _It, std.vector<DrawPoint>* _UIt)
 	{
 		*_It = _UIt;
 	}
@@ -486,7 +486,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void* DeletingDestructor(std.hd* self, uint flags)
+	internal unsafe static void* DeletingDestructor(std.vector<DrawPoint>* self, uint flags)
 	{
 		DestroyVector(self);
 		if ((flags & 1U) != 0U)
@@ -500,7 +500,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static std.hd* Forward(std.hd* _Arg)
+	internal unsafe static std.vector<DrawPoint>* Forward(std.vector<DrawPoint>* _Arg)
 	{
 		return _Arg;
 	}
@@ -515,12 +515,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal unsafe static std.hd* Move(std.hd* _Arg)
+	internal unsafe static std.vector<DrawPoint>* Move(std.vector<DrawPoint>* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal unsafe static void Construct(std.kp* allocator, std.hd* _Ptr, std.hd* source)
+	internal unsafe static void Construct(std.kp* allocator, std.vector<DrawPoint>* _Ptr, std.vector<DrawPoint>* source)
 	{
 		CopyConstruct(_Ptr, source);
 	}

@@ -1,6 +1,6 @@
 using System;
 
-// The module's vector<DrawPoint> (hd), vector<vector<DrawPoint>> (he), vector<PointNum> (gz) and vector<NumMap> (gy):
+// The module's vector<DrawPoint>, vector<vector<DrawPoint>>, vector<PointNum> and vector<NumMap>:
 // push_back, growth, relocation, copy and _Tidy, as MSVC's <vector> instantiates them.
 internal partial class Module1
 {
@@ -30,29 +30,29 @@ internal partial class Module1
 		return v[1]++;
 	}
 
-	internal unsafe static void EmplaceBack(std.hd* self, DrawPoint* _Val)
+	internal unsafe static void EmplaceBack(std.vector<DrawPoint>* self, DrawPoint* _Val)
 	{
 		DrawPoint val = *_Val;
-		*PushBackSlot<DrawPoint, std.km, std.hd>((DrawPoint**)self, &Allocate, &Relocate) = val;
+		*PushBackSlot<DrawPoint, std.km, std.vector<DrawPoint>>((DrawPoint**)self, &Allocate, &Relocate) = val;
 	}
 
-	internal unsafe static void EmplaceBack(std.he* self, std.hd* _Val)
+	internal unsafe static void EmplaceBack(std.vector<std.vector<DrawPoint>>* self, std.vector<DrawPoint>* _Val)
 	{
-		std.hd copy;
+		std.vector<DrawPoint> copy;
 		CopyConstruct(&copy, _Val);
-		*PushBackSlot<std.hd, std.kp, std.he>((std.hd**)self, &Allocate, &MoveRange) = copy;
+		*PushBackSlot<std.vector<DrawPoint>, std.kp, std.vector<std.vector<DrawPoint>>>((std.vector<DrawPoint>**)self, &Allocate, &MoveRange) = copy;
 	}
 
-	internal unsafe static void EmplaceBack(std.gz* self, PointNum* _Val)
+	internal unsafe static void EmplaceBack(std.vector<PointNum>* self, PointNum* _Val)
 	{
 		PointNum val = *_Val;
-		*PushBackSlot<PointNum, std.ks, std.gz>((PointNum**)self, &Allocate, &Relocate) = val;
+		*PushBackSlot<PointNum, std.ks, std.vector<PointNum>>((PointNum**)self, &Allocate, &Relocate) = val;
 	}
 
-	internal unsafe static void EmplaceBack(std.gy* self, NumMap* _Val)
+	internal unsafe static void EmplaceBack(std.vector<NumMap>* self, NumMap* _Val)
 	{
 		NumMap val = *_Val;
-		*PushBackSlot<NumMap, std.kv, std.gy>((NumMap**)self, &Allocate, &Relocate) = val;
+		*PushBackSlot<NumMap, std.kv, std.vector<NumMap>>((NumMap**)self, &Allocate, &Relocate) = val;
 	}
 
 	// moves plain elements into raw memory; answers the end of the destination
@@ -83,7 +83,7 @@ internal partial class Module1
 	}
 
 	// moves vectors into raw memory, the sources left empty; answers the end of the destination
-	internal unsafe static std.hd* UninitializedMove(std.hd* _First, std.hd* _Last, std.hd* _Dest, std.kp* _Al)
+	internal unsafe static std.vector<DrawPoint>* UninitializedMove(std.vector<DrawPoint>* _First, std.vector<DrawPoint>* _Last, std.vector<DrawPoint>* _Dest, std.kp* _Al)
 	{
 		for (; _First != _Last; _First++, _Dest++)
 		{
@@ -93,17 +93,17 @@ internal partial class Module1
 	}
 
 	// vector<DrawPoint>(const vector&): a block of its own with the same points
-	internal unsafe static void CopyConstruct(std.hd* self, std.hd* _Right)
+	internal unsafe static void CopyConstruct(std.vector<DrawPoint>* self, std.vector<DrawPoint>* _Right)
 	{
 		self->_Myfirst = Allocate((std.km*)self, (ulong)(_Right->_Mylast - _Right->_Myfirst));
 		self->_Mylast = self->_Myend = CopyToEnd(self, _Right->_Myfirst, _Right->_Mylast, self->_Myfirst);
 	}
 
 	// vector<DrawPoint>(vector&&): takes the block, the source left empty
-	internal unsafe static void MoveConstruct(std.hd* self, std.hd* _Right)
+	internal unsafe static void MoveConstruct(std.vector<DrawPoint>* self, std.vector<DrawPoint>* _Right)
 	{
 		*self = *_Right;
-		*_Right = default(std.hd);
+		*_Right = default(std.vector<DrawPoint>);
 	}
 
 	// ~vector (its _Tidy): frees the block and clears first, last and end
@@ -113,28 +113,28 @@ internal partial class Module1
 		v[0] = v[1] = v[2] = null;
 	}
 
-	internal unsafe static void DestroyVector(std.hd* self)
+	internal unsafe static void DestroyVector(std.vector<DrawPoint>* self)
 	{
 		TidyBlock((DrawPoint**)self);
 	}
 
-	internal unsafe static void DestroyVector(std.he* self)
+	internal unsafe static void DestroyVector(std.vector<std.vector<DrawPoint>>* self)
 	{
 		DestroyElements(self->_Myfirst, self->_Mylast, (std.kp*)self);
-		TidyBlock((std.hd**)self);
+		TidyBlock((std.vector<DrawPoint>**)self);
 	}
 
-	internal unsafe static void DestroyVector(std.gz* self)
+	internal unsafe static void DestroyVector(std.vector<PointNum>* self)
 	{
 		TidyBlock((PointNum**)self);
 	}
 
-	internal unsafe static void DestroyVector(std.gy* self)
+	internal unsafe static void DestroyVector(std.vector<NumMap>* self)
 	{
 		TidyBlock((NumMap**)self);
 	}
 
-	internal unsafe static void DestroyElements(std.hd* _First, std.hd* _Last, std.kp* _Al)
+	internal unsafe static void DestroyElements(std.vector<DrawPoint>* _First, std.vector<DrawPoint>* _Last, std.kp* _Al)
 	{
 		for (; _First != _Last; _First++)
 		{

@@ -378,133 +378,133 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorNotEqual(std.ct* _Left, std.ct* _Right)
+    internal static unsafe bool IteratorNotEqual(std._Vector_const_iterator<DrawPoint>* _Left, std._Vector_const_iterator<DrawPoint>* _Right)
     {
         return !(*(long*)_Left == *(long*)_Right);
     }
 
-    internal static unsafe DrawPoint* IteratorDereference(std.cs* _Left)
+    internal static unsafe DrawPoint* IteratorDereference(std._Vector_iterator<DrawPoint>* _Left)
     {
         return (DrawPoint*)*(long*)_Left;
     }
 
-    internal static unsafe std.cs* IteratorConstruct(std.cs* _Left)
+    internal static unsafe std._Vector_iterator<DrawPoint>* IteratorConstruct(std._Vector_iterator<DrawPoint>* _Left)
     {
         *(long*)_Left = 0L;
         return _Left;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorNotEqual(std.hb* _Left, std.hb* _Right)
+    internal static unsafe bool IteratorNotEqual(std._Vector_const_iterator<std.vector<DrawPoint>>* _Left, std._Vector_const_iterator<std.vector<DrawPoint>>* _Right)
     {
         return !(*(long*)_Left == *(long*)_Right);
     }
 
-    internal static unsafe std.hd* IteratorDereference(std.hc* _Left)
+    internal static unsafe std.vector<DrawPoint>* IteratorDereference(std._Vector_iterator<std.vector<DrawPoint>>* _Left)
     {
-        return (std.hd*)*(long*)_Left;
+        return (std.vector<DrawPoint>*)*(long*)_Left;
     }
 
-    internal static unsafe std.hc* IteratorConstruct(std.hc* _Left)
+    internal static unsafe std._Vector_iterator<std.vector<DrawPoint>>* IteratorConstruct(std._Vector_iterator<std.vector<DrawPoint>>* _Left)
     {
         *(long*)_Left = 0L;
         return _Left;
     }
 
-    internal static unsafe std.hc* Begin(std.he* _Left, std.hc* _Right)
+    internal static unsafe std._Vector_iterator<std.vector<DrawPoint>>* Begin(std.vector<std.vector<DrawPoint>>* _Left, std._Vector_iterator<std.vector<DrawPoint>>* _Right)
     {
         *(long*)_Right = *(long*)_Left;
         return _Right;
     }
 
-    internal static unsafe void PushBack(std.he* _Left, std.hd* _Val)
+    internal static unsafe void PushBack(std.vector<std.vector<DrawPoint>>* _Left, std.vector<DrawPoint>* _Val)
     {
         EmplaceBack(_Left, _Val);
     }
 
-    internal static unsafe void Tidy(std.he* _Left)
+    internal static unsafe void Tidy(std.vector<std.vector<DrawPoint>>* _Left)
     {
         DestroyVector(_Left);
     }
 
-    internal static unsafe std.cs* Begin(std.hd* _Left, std.cs* _Right)
+    internal static unsafe std._Vector_iterator<DrawPoint>* Begin(std.vector<DrawPoint>* _Left, std._Vector_iterator<DrawPoint>* _Right)
     {
         *(long*)_Right = *(long*)_Left;
         return _Right;
     }
 
-    internal static unsafe void PushBack(std.hd* _Left, DrawPoint* _Val)
+    internal static unsafe void PushBack(std.vector<DrawPoint>* _Left, DrawPoint* _Val)
     {
         EmplaceBack(_Left, _Val);
     }
 
-    internal static unsafe void Tidy(std.hd* _Left)
+    internal static unsafe void Tidy(std.vector<DrawPoint>* _Left)
     {
         DestroyVector(_Left);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorNotEqual(std.hf* _Left, std.hf* _Right)
+    internal static unsafe bool IteratorNotEqual(std._Vector_const_iterator<PointNum>* _Left, std._Vector_const_iterator<PointNum>* _Right)
     {
         return !(*(long*)_Left == *(long*)_Right);
     }
 
-    internal static unsafe PointNum* IteratorDereference(std.hg* _Left)
+    internal static unsafe PointNum* IteratorDereference(std._Vector_iterator<PointNum>* _Left)
     {
         return (PointNum*)*(long*)_Left;
     }
 
-    internal static unsafe std.hg* IteratorConstruct(std.hg* _Left)
+    internal static unsafe std._Vector_iterator<PointNum>* IteratorConstruct(std._Vector_iterator<PointNum>* _Left)
     {
         *(long*)_Left = 0L;
         return _Left;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorNotEqual(std.cr* _Left, std.cr* _Right)
+    internal static unsafe bool IteratorNotEqual(std._Vector_const_iterator<NumMap>* _Left, std._Vector_const_iterator<NumMap>* _Right)
     {
         return !(*(long*)_Left == *(long*)_Right);
     }
 
-    internal static unsafe NumMap* IteratorDereference(std.hh* _Left)
+    internal static unsafe NumMap* IteratorDereference(std._Vector_iterator<NumMap>* _Left)
     {
         return (NumMap*)*(long*)_Left;
     }
 
-    internal static unsafe std.hh* IteratorConstruct(std.hh* _Left)
+    internal static unsafe std._Vector_iterator<NumMap>* IteratorConstruct(std._Vector_iterator<NumMap>* _Left)
     {
         *(long*)_Left = 0L;
         return _Left;
     }
 
-    internal static unsafe std.hg* Begin(std.gz* _Left, std.hg* _Right)
+    internal static unsafe std._Vector_iterator<PointNum>* Begin(std.vector<PointNum>* _Left, std._Vector_iterator<PointNum>* _Right)
     {
         *(long*)_Right = *(long*)_Left;
         return _Right;
     }
 
-    internal static unsafe void PushBack(std.gz* _Left, PointNum* _Val)
+    internal static unsafe void PushBack(std.vector<PointNum>* _Left, PointNum* _Val)
     {
         EmplaceBack(_Left, _Val);
     }
 
-    internal static unsafe void Tidy(std.gz* _Left)
+    internal static unsafe void Tidy(std.vector<PointNum>* _Left)
     {
         DestroyVector(_Left);
     }
 
-    internal static unsafe std.hh* Begin(std.gy* _Left, std.hh* _Right)
+    internal static unsafe std._Vector_iterator<NumMap>* Begin(std.vector<NumMap>* _Left, std._Vector_iterator<NumMap>* _Right)
     {
         *(long*)_Right = *(long*)_Left;
         return _Right;
     }
 
-    internal static unsafe void PushBack(std.gy* _Left, NumMap* _Val)
+    internal static unsafe void PushBack(std.vector<NumMap>* _Left, NumMap* _Val)
     {
         EmplaceBack(_Left, _Val);
     }
 
-    internal static unsafe void Tidy(std.gy* _Left)
+    internal static unsafe void Tidy(std.vector<NumMap>* _Left)
     {
         DestroyVector(_Left);
     }
@@ -525,29 +525,29 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorEqual(std.ct* _Left, std.ct* _Right)
+    internal static unsafe bool IteratorEqual(std._Vector_const_iterator<DrawPoint>* _Left, std._Vector_const_iterator<DrawPoint>* _Right)
     {
         return *(long*)_Left == *(long*)_Right;
     }
 
-    internal static unsafe DrawPoint* IteratorDereference(std.ct* _Left)
+    internal static unsafe DrawPoint* IteratorDereference(std._Vector_const_iterator<DrawPoint>* _Left)
     {
         return (DrawPoint*)*(long*)_Left;
     }
 
-    internal static unsafe std.ct* IteratorConstruct(std.ct* _Left)
+    internal static unsafe std._Vector_const_iterator<DrawPoint>* IteratorConstruct(std._Vector_const_iterator<DrawPoint>* _Left)
     {
         *(long*)_Left = 0L;
         return _Left;
     }
 
-    internal static unsafe std.cs* IteratorIncrement(std.cs* _Left)
+    internal static unsafe std._Vector_iterator<DrawPoint>* IteratorIncrement(std._Vector_iterator<DrawPoint>* _Left)
     {
         *(long*)_Left += 16L;
         return _Left;
     }
 
-    internal static unsafe std.cs* IteratorConstruct(std.cs* _Left, DrawPoint* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std._Vector_iterator<DrawPoint>* IteratorConstruct(std._Vector_iterator<DrawPoint>* _Left, DrawPoint* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)_Left = (long)_Parg;
         return _Left;
@@ -569,37 +569,37 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorEqual(std.hb* _Left, std.hb* _Right)
+    internal static unsafe bool IteratorEqual(std._Vector_const_iterator<std.vector<DrawPoint>>* _Left, std._Vector_const_iterator<std.vector<DrawPoint>>* _Right)
     {
         return *(long*)_Left == *(long*)_Right;
     }
 
-    internal static unsafe std.hd* IteratorDereference(std.hb* _Left)
+    internal static unsafe std.vector<DrawPoint>* IteratorDereference(std._Vector_const_iterator<std.vector<DrawPoint>>* _Left)
     {
-        return (std.hd*)*(long*)_Left;
+        return (std.vector<DrawPoint>*)*(long*)_Left;
     }
 
-    internal static unsafe std.hb* IteratorConstruct(std.hb* _Left)
+    internal static unsafe std._Vector_const_iterator<std.vector<DrawPoint>>* IteratorConstruct(std._Vector_const_iterator<std.vector<DrawPoint>>* _Left)
     {
         *(long*)_Left = 0L;
         return _Left;
     }
 
-    internal static unsafe std.hc* IteratorIncrement(std.hc* _Left)
+    internal static unsafe std._Vector_iterator<std.vector<DrawPoint>>* IteratorIncrement(std._Vector_iterator<std.vector<DrawPoint>>* _Left)
     {
         *(long*)_Left += 24L;
         return _Left;
     }
 
-    internal static unsafe std.hc* IteratorConstruct(std.hc* _Left, std.hd* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std._Vector_iterator<std.vector<DrawPoint>>* IteratorConstruct(std._Vector_iterator<std.vector<DrawPoint>>* _Left, std.vector<DrawPoint>* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)_Left = (long)_Parg;
         return _Left;
     }
 
-    internal static unsafe std.hd** GetFirst(std.kn* _Left)
+    internal static unsafe std.vector<DrawPoint>** GetFirst(std.kn* _Left)
     {
-        return (std.hd**)_Left;
+        return (std.vector<DrawPoint>**)_Left;
     }
 
     internal static unsafe std.ko* GetAllocator(std.kn* _Left)
@@ -612,40 +612,40 @@ internal partial class Module1
         return (std.kp*)_Left;
     }
 
-    internal static unsafe void OrphanRange(std.he* _Left, std.hd* _First, std.hd* _Last)
+    internal static unsafe void OrphanRange(std.vector<std.vector<DrawPoint>>* _Left, std.vector<DrawPoint>* _First, std.vector<DrawPoint>* _Last)
     {
 
     }
 
-    internal static unsafe void OrphanRange(std.hd* _Left, DrawPoint* _First, DrawPoint* _Last)
+    internal static unsafe void OrphanRange(std.vector<DrawPoint>* _Left, DrawPoint* _First, DrawPoint* _Last)
     {
 
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorEqual(std.hf* _Left, std.hf* _Right)
+    internal static unsafe bool IteratorEqual(std._Vector_const_iterator<PointNum>* _Left, std._Vector_const_iterator<PointNum>* _Right)
     {
         return *(long*)_Left == *(long*)_Right;
     }
 
-    internal static unsafe PointNum* IteratorDereference(std.hf* _Left)
+    internal static unsafe PointNum* IteratorDereference(std._Vector_const_iterator<PointNum>* _Left)
     {
         return (PointNum*)*(long*)_Left;
     }
 
-    internal static unsafe std.hf* IteratorConstruct(std.hf* _Left)
+    internal static unsafe std._Vector_const_iterator<PointNum>* IteratorConstruct(std._Vector_const_iterator<PointNum>* _Left)
     {
         *(long*)_Left = 0L;
         return _Left;
     }
 
-    internal static unsafe std.hg* IteratorIncrement(std.hg* _Left)
+    internal static unsafe std._Vector_iterator<PointNum>* IteratorIncrement(std._Vector_iterator<PointNum>* _Left)
     {
         *(long*)_Left += 32L;
         return _Left;
     }
 
-    internal static unsafe std.hg* IteratorConstruct(std.hg* _Left, PointNum* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std._Vector_iterator<PointNum>* IteratorConstruct(std._Vector_iterator<PointNum>* _Left, PointNum* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)_Left = (long)_Parg;
         return _Left;
@@ -667,29 +667,29 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorEqual(std.cr* _Left, std.cr* _Right)
+    internal static unsafe bool IteratorEqual(std._Vector_const_iterator<NumMap>* _Left, std._Vector_const_iterator<NumMap>* _Right)
     {
         return *(long*)_Left == *(long*)_Right;
     }
 
-    internal static unsafe NumMap* IteratorDereference(std.cr* _Left)
+    internal static unsafe NumMap* IteratorDereference(std._Vector_const_iterator<NumMap>* _Left)
     {
         return (NumMap*)*(long*)_Left;
     }
 
-    internal static unsafe std.cr* IteratorConstruct(std.cr* _Left)
+    internal static unsafe std._Vector_const_iterator<NumMap>* IteratorConstruct(std._Vector_const_iterator<NumMap>* _Left)
     {
         *(long*)_Left = 0L;
         return _Left;
     }
 
-    internal static unsafe std.hh* IteratorIncrement(std.hh* _Left)
+    internal static unsafe std._Vector_iterator<NumMap>* IteratorIncrement(std._Vector_iterator<NumMap>* _Left)
     {
         *(long*)_Left += 16L;
         return _Left;
     }
 
-    internal static unsafe std.hh* IteratorConstruct(std.hh* _Left, NumMap* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std._Vector_iterator<NumMap>* IteratorConstruct(std._Vector_iterator<NumMap>* _Left, NumMap* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)_Left = (long)_Parg;
         return _Left;
@@ -715,11 +715,11 @@ internal partial class Module1
         return (std.kv*)_Left;
     }
 
-    internal static unsafe void OrphanRange(std.gz* _Left, PointNum* _First, PointNum* _Last)
+    internal static unsafe void OrphanRange(std.vector<PointNum>* _Left, PointNum* _First, PointNum* _Last)
     {
     }
 
-    internal static unsafe void OrphanRange(std.gy* _Left, NumMap* _First, NumMap* _Last)
+    internal static unsafe void OrphanRange(std.vector<NumMap>* _Left, NumMap* _First, NumMap* _Last)
     {
     }
 
@@ -794,18 +794,18 @@ internal partial class Module1
         return (std.km*)_Left;
     }
 
-    internal static unsafe void IteratorCompat(std.ct* _Left, std.ct* _Right)
+    internal static unsafe void IteratorCompat(std._Vector_const_iterator<DrawPoint>* _Left, std._Vector_const_iterator<DrawPoint>* _Right)
     {
 
     }
 
-    internal static unsafe std.ct* IteratorIncrement(std.ct* _Left)
+    internal static unsafe std._Vector_const_iterator<DrawPoint>* IteratorIncrement(std._Vector_const_iterator<DrawPoint>* _Left)
     {
         *(long*)_Left += 16L;
         return _Left;
     }
 
-    internal static unsafe std.ct* IteratorConstruct(std.ct* _Left, DrawPoint* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std._Vector_const_iterator<DrawPoint>* IteratorConstruct(std._Vector_const_iterator<DrawPoint>* _Left, DrawPoint* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)_Left = (long)_Parg;
         return _Left;
@@ -826,17 +826,17 @@ internal partial class Module1
         return (std.kp*)_Left;
     }
 
-    internal static unsafe void IteratorCompat(std.hb* _Left, std.hb* _Right)
+    internal static unsafe void IteratorCompat(std._Vector_const_iterator<std.vector<DrawPoint>>* _Left, std._Vector_const_iterator<std.vector<DrawPoint>>* _Right)
     {
     }
 
-    internal static unsafe std.hb* IteratorIncrement(std.hb* _Left)
+    internal static unsafe std._Vector_const_iterator<std.vector<DrawPoint>>* IteratorIncrement(std._Vector_const_iterator<std.vector<DrawPoint>>* _Left)
     {
         *(long*)_Left += 24L;
         return _Left;
     }
 
-    internal static unsafe std.hb* IteratorConstruct(std.hb* _Left, std.hd* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std._Vector_const_iterator<std.vector<DrawPoint>>* IteratorConstruct(std._Vector_const_iterator<std.vector<DrawPoint>>* _Left, std.vector<DrawPoint>* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)_Left = (long)_Parg;
         return _Left;
@@ -847,12 +847,12 @@ internal partial class Module1
 
     }
 
-    internal static unsafe void DestroyRange(std.he* _Left, std.hd* _First, std.hd* _Last)
+    internal static unsafe void DestroyRange(std.vector<std.vector<DrawPoint>>* _Left, std.vector<DrawPoint>* _First, std.vector<DrawPoint>* _Last)
     {
         DestroyElements(_First, _Last, (std.kp*)_Left);
     }
 
-    internal static unsafe void DestroyRange(std.hd* _Left, DrawPoint* _First, DrawPoint* _Last)
+    internal static unsafe void DestroyRange(std.vector<DrawPoint>* _Left, DrawPoint* _First, DrawPoint* _Last)
     {
     }
 
@@ -866,18 +866,18 @@ internal partial class Module1
         return (std.ks*)_Left;
     }
 
-    internal static unsafe void IteratorCompat(std.hf* _Left, std.hf* _Right)
+    internal static unsafe void IteratorCompat(std._Vector_const_iterator<PointNum>* _Left, std._Vector_const_iterator<PointNum>* _Right)
     {
 
     }
 
-    internal static unsafe std.hf* IteratorIncrement(std.hf* _Left)
+    internal static unsafe std._Vector_const_iterator<PointNum>* IteratorIncrement(std._Vector_const_iterator<PointNum>* _Left)
     {
         *(long*)_Left += 32L;
         return _Left;
     }
 
-    internal static unsafe std.hf* IteratorConstruct(std.hf* _Left, PointNum* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std._Vector_const_iterator<PointNum>* IteratorConstruct(std._Vector_const_iterator<PointNum>* _Left, PointNum* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)_Left = (long)_Parg;
         return _Left;
@@ -898,18 +898,18 @@ internal partial class Module1
         return (std.kv*)_Left;
     }
 
-    internal static unsafe void IteratorCompat(std.cr* _Left, std.cr* _Right)
+    internal static unsafe void IteratorCompat(std._Vector_const_iterator<NumMap>* _Left, std._Vector_const_iterator<NumMap>* _Right)
     {
 
     }
 
-    internal static unsafe std.cr* IteratorIncrement(std.cr* _Left)
+    internal static unsafe std._Vector_const_iterator<NumMap>* IteratorIncrement(std._Vector_const_iterator<NumMap>* _Left)
     {
         *(long*)_Left += 16L;
         return _Left;
     }
 
-    internal static unsafe std.cr* IteratorConstruct(std.cr* _Left, NumMap* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std._Vector_const_iterator<NumMap>* IteratorConstruct(std._Vector_const_iterator<NumMap>* _Left, NumMap* _Parg, std._Container_base0* _Pvector)
     {
         *(long*)_Left = (long)_Parg;
         return _Left;
@@ -924,11 +924,11 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRange(std.gz* _Left, PointNum* _First, PointNum* _Last)
+    internal static unsafe void DestroyRange(std.vector<PointNum>* _Left, PointNum* _First, PointNum* _Last)
     {
     }
 
-    internal static unsafe void DestroyRange(std.gy* _Left, NumMap* _First, NumMap* _Last)
+    internal static unsafe void DestroyRange(std.vector<NumMap>* _Left, NumMap* _First, NumMap* _Last)
     {
     }
 
@@ -967,9 +967,9 @@ internal partial class Module1
         return (std.kl*)_Left;
     }
 
-    internal static unsafe std.hd** GetFirstConst(std.kn* _Left)
+    internal static unsafe std.vector<DrawPoint>** GetFirstConst(std.kn* _Left)
     {
-        return (std.hd**)_Left;
+        return (std.vector<DrawPoint>**)_Left;
     }
 
     internal static unsafe std.ko* GetAllocatorConst(std.kn* _Left)
@@ -1234,7 +1234,7 @@ internal partial class Module1
         return (ZcDbCurve**)((long)index * 8L + *(long*)_Left);
     }
 
-    internal static unsafe DrawPoint* UnwrapIterator(std.cs* _It)
+    internal static unsafe DrawPoint* UnwrapIterator(std._Vector_iterator<DrawPoint>* _It)
     {
         return (DrawPoint*)*(long*)_It;
     }
@@ -1244,7 +1244,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe void ConstructElement(std.kp* __unnamed000, std.hd* _Ptr, std.hd* _Ptr_container)
+    internal static unsafe void ConstructElement(std.kp* __unnamed000, std.vector<DrawPoint>* _Ptr, std.vector<DrawPoint>* _Ptr_container)
     {
         MoveConstruct(_Ptr, _Ptr_container);
     }
@@ -1308,28 +1308,28 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe DrawPoint* UncheckedIterator(std.cs* _It)
+    internal static unsafe DrawPoint* UncheckedIterator(std._Vector_iterator<DrawPoint>* _It)
     {
         return (DrawPoint*)*(long*)_It;
     }
 
-    internal static unsafe std.cs* MakeIterator(std.kk* _Left, std.cs* _Result, ulong _Offset)
+    internal static unsafe std._Vector_iterator<DrawPoint>* MakeIterator(std.kk* _Left, std._Vector_iterator<DrawPoint>* _Result, ulong _Offset)
     {
         *(long*)_Result = (long)_Offset * 16L + *(long*)_Left;
         return _Result;
     }
 
-    internal static unsafe void MoveRange(std.he* _Left, std.hd* _First, std.hd* _Last, std.hd* _Dest)
+    internal static unsafe void MoveRange(std.vector<std.vector<DrawPoint>>* _Left, std.vector<DrawPoint>* _First, std.vector<DrawPoint>* _Last, std.vector<DrawPoint>* _Dest)
     {
         UninitializedMove(_First, _Last, _Dest, (std.kp*)_Left);
     }
 
-    internal static unsafe std.hd* MoveRangeResult(std.he* _Left, std.hd* _First, std.hd* _Last, std.hd* _Dest)
+    internal static unsafe std.vector<DrawPoint>* MoveRangeResult(std.vector<std.vector<DrawPoint>>* _Left, std.vector<DrawPoint>* _First, std.vector<DrawPoint>* _Last, std.vector<DrawPoint>* _Dest)
     {
         return UninitializedMove(_First, _Last, _Dest, (std.kp*)_Left);
     }
 
-    internal static unsafe ulong MaxSize(std.he* _Left)
+    internal static unsafe ulong MaxSize(std.vector<std.vector<DrawPoint>>* _Left)
     {
         return 768614336404564650ul;
     }

@@ -5,20 +5,17 @@ using System.Runtime.InteropServices;
 namespace std
 {
 	// vector<DrawPoint>, vector<vector<DrawPoint>>, vector<PointNum>, vector<NumMap>: first, last, end
-	internal unsafe struct hd { internal DrawPoint* _Myfirst; internal DrawPoint* _Mylast; internal DrawPoint* _Myend; }
-	internal unsafe struct he { internal hd* _Myfirst; internal hd* _Mylast; internal hd* _Myend; }
-	internal unsafe struct gz { internal PointNum* _Myfirst; internal PointNum* _Mylast; internal PointNum* _Myend; }
-	internal unsafe struct gy { internal NumMap* _Myfirst; internal NumMap* _Mylast; internal NumMap* _Myend; }
+	internal unsafe struct vector<T> where T : unmanaged { internal T* _Myfirst; internal T* _Mylast; internal T* _Myend; }
 
 	// the vectors' compressed pairs and vector vals, in the vector's layout
-	internal struct kk { internal hd _Myval2; }
-	internal struct kn { internal he _Myval2; }
-	internal struct kq { internal gz _Myval2; }
-	internal struct kt { internal gy _Myval2; }
-	internal struct le { internal hd _Myval2; }
-	internal struct lf { internal he _Myval2; }
-	internal struct lg { internal gz _Myval2; }
-	internal struct lh { internal gy _Myval2; }
+	internal struct kk { internal vector<DrawPoint> _Myval2; }
+	internal struct kn { internal vector<vector<DrawPoint>> _Myval2; }
+	internal struct kq { internal vector<PointNum> _Myval2; }
+	internal struct kt { internal vector<NumMap> _Myval2; }
+	internal struct le { internal vector<DrawPoint> _Myval2; }
+	internal struct lf { internal vector<vector<DrawPoint>> _Myval2; }
+	internal struct lg { internal vector<PointNum> _Myval2; }
+	internal struct lh { internal vector<NumMap> _Myval2; }
 
 	// allocators
 	internal struct km { }
@@ -32,14 +29,8 @@ namespace std
 	internal struct ky { }
 
 	// vector iterators: one element pointer
-	internal unsafe struct cs { internal DrawPoint* _Ptr; }
-	internal unsafe struct ct { internal DrawPoint* _Ptr; }
-	internal unsafe struct hb { internal hd* _Ptr; }
-	internal unsafe struct hc { internal hd* _Ptr; }
-	internal unsafe struct hf { internal PointNum* _Ptr; }
-	internal unsafe struct hg { internal PointNum* _Ptr; }
-	internal unsafe struct cr { internal NumMap* _Ptr; }
-	internal unsafe struct hh { internal NumMap* _Ptr; }
+	internal unsafe struct _Vector_iterator<T> where T : unmanaged { internal T* _Ptr; }
+	internal unsafe struct _Vector_const_iterator<T> where T : unmanaged { internal T* _Ptr; }
 
 	// string<char> and its pairs
 	internal struct kj { internal struct _Bxty { } }

@@ -6,14 +6,14 @@ public unsafe class VectorTests
 	[Fact]
 	public void PushBackGrowsAndReadsBackInOrder()
 	{
-		std.hd points = default;
+		std.vector<DrawPoint> points = default;
 		for (long i = 0; i < 303; i++)
 		{
 			DrawPoint p;
 			*(long*)&p = i;
 			Module1.PushBack(&points, &p);
 		}
-		std.cs it;
+		std._Vector_iterator<DrawPoint> it;
 		Module1.Begin(&points, &it);
 		for (long i = 0; i < 303; i++, Module1.IteratorIncrement(&it))
 		{
@@ -27,8 +27,8 @@ public unsafe class VectorTests
 	[Fact]
 	public void OutlinesKeepTheirOwnCopies()
 	{
-		std.hd outline = default;
-		std.he outlines = default;
+		std.vector<DrawPoint> outline = default;
+		std.vector<std.vector<DrawPoint>> outlines = default;
 		DrawPoint p;
 		*(long*)&p = 1;
 		Module1.PushBack(&outline, &p);
@@ -48,8 +48,8 @@ public unsafe class VectorTests
 	[Fact]
 	public void PointNumsAndNumMapsReadBack()
 	{
-		std.gz nums = default;
-		std.gy maps = default;
+		std.vector<PointNum> nums = default;
+		std.vector<NumMap> maps = default;
 		for (long i = 0; i < 3; i++)
 		{
 			PointNum n;
@@ -59,8 +59,8 @@ public unsafe class VectorTests
 			Module1.PushBack(&nums, &n);
 			Module1.PushBack(&maps, &m);
 		}
-		std.hg num;
-		std.hh map;
+		std._Vector_iterator<PointNum> num;
+		std._Vector_iterator<NumMap> map;
 		Module1.Begin(&nums, &num);
 		Module1.Begin(&maps, &map);
 		for (long i = 0; i < 3; i++, Module1.IteratorIncrement(&num), Module1.IteratorIncrement(&map))
@@ -75,7 +75,7 @@ public unsafe class VectorTests
 	[Fact]
 	public void CountPastMaxSizeFails()
 	{
-		ulong count = Module1.MaxSize((std.hd*)null) + 1UL;
+		ulong count = Module1.MaxSize((std.vector<DrawPoint>*)null) + 1UL;
 		Assert.Throws<OutOfMemoryException>(() => { Module1.Allocate((std.km*)null, count); });
 	}
 }
